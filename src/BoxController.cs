@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class BoxController : MonoBehaviour {
+
+
+    private bool shouldCollide;
+
+    /// <summary>
+    /// shouldCollide becomes true 2 seconds after spawn.
+    /// </summary>
+    private void Awake() {
+        shouldCollide = false;
+        Invoke("allowCollision", 2f);
+    }
+
+    private void allowCollision() {
+        shouldCollide = true;
+    }
+
+    void OnTriggerExit(Collider obj) {
+        if (obj.CompareTag("Player")) {
+            SingletonForScripts<ScoreEventManager>.Instance.hiddenCatEvent();
+        }
+    }
+    
+
+
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class BoyController : Human {
+
+	void Awake(){
+		initializeParameters (transform, GetComponent<Animator> (), GetComponent<Rigidbody> ());
+		sitAnimation ();
+	}
+
+	void OnTriggerEnter(Collider obj){
+		if(obj.CompareTag ("Player")){
+			panicAnimation ();
+			SingletonForScripts<ScoreEventManager>.Instance.getCatAwayEvent();
+			// Only the first two disturbances count toward challenge 4 step 3; the second one
+			// registers the challenge with id "15".
+			if(UserPrefs.currentChallenge4 == 3 && Variables.isChallenge4On && Variables.totalTimesDistrubedBoy < 2){
+				Variables.totalTimesDistrubedBoy ++;
+				SingletonForScripts<ScoreEventManager>.Instance.teaseBoyEvent();
+				if(Variables.totalTimesDistrubedBoy >= 2){
+					GameObject girlTease = new GameObject();
+					girlTease.name = "15";
+					Destroy(girlTease, 3f);
+					SingletonForScripts<ChallengeManagerInterface>.Instance.registerForChallenge(girlTease);
+				}
+			}
+			// The panic sound plays on one contact in four on average (0 to 3 inclusive).
+			if (Random.Range (0, 4) == 0) {
+				SingeltonBase<SoundManager>.Instance.playHumanSound (1);
+			}
+			// The boy returns to sitting 2 seconds after every panic.
+			Invoke ("sitAnimation", 2f);
+		}
+	}
+}

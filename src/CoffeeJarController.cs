@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class CoffeeJarController : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	void OnTriggerEnter (Collider obj){
+
+		if (obj.gameObject.CompareTag ("Player")) {
+			SingletonForScripts<ScoreEventManager>.Instance.CoffeeJarEvent();
+		    if (Variables.isChallenge2On && UserPrefs.currentChallenge2 == 0) {
+		        // A temporary object named "9218" is created and destroyed after 2 seconds.
+		        Destroy(new GameObject("9218"), 2f);
+		        SingletonForScripts<ChallengeManagerInterface>.Instance.registerForChallenge(gameObject);
+		    }
+        }
+	}
+}
