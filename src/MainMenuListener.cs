@@ -62,7 +62,7 @@ public class MainMenuListener : MonoBehaviour {
 		if (name.Equals("btn_PlayMM")) {
 			SingeltonBase<GAManager>.Instance.LogDesignEvent("MainMenu:Play");
 			
-			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.GameState.VEHICLESELECTIONMENU);
+			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.GameState.PLAYERSELECTIONMENU);
 			
 			SingeltonBase<MenuManager>.Instance.SwitchNextMenu();
 		} 

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks the camera of the pet-selection menu.
+/// </summary>
+public class PlayerSelectionCamera : MonoBehaviour {
+}
