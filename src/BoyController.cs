@@ -14,8 +14,8 @@ public class BoyController : Human {
 			// Only the first two disturbances count toward challenge 4 step 3; the second one
 			// registers the challenge with id "15".
 			if(UserPrefs.currentChallenge4 == 3 && Variables.isChallenge4On && Variables.totalTimesDistrubedBoy < 2){
-				Variables.totalTimesDistrubedBoy ++;
 				SingletonForScripts<ScoreEventManager>.Instance.teaseBoyEvent();
+				Variables.totalTimesDistrubedBoy ++;
 				if(Variables.totalTimesDistrubedBoy >= 2){
 					GameObject girlTease = new GameObject();
 					girlTease.name = "15";

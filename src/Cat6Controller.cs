@@ -174,7 +174,7 @@ public class Cat6Controller : Player
     }
 
     /// <summary>
-    /// In this cat, isSleep is cleared on landing rather than in setFree.
+    /// In this cat, isSleep is cleared on landing as well as in setFree.
     /// </summary>
     private void disableJump()
     {
@@ -186,6 +186,7 @@ public class Cat6Controller : Player
     private void setFree()
     {
         isBusy = false;
+        isSleep = false;
     }
 
     private void moveBackCamera()

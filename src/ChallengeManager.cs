@@ -366,15 +366,15 @@ public class ChallengeManager : SingletonForScripts<ChallengeManager> {
 		}else if(Variables.currentChallengeArea == 2){
 			UserPrefs.currentChallenge3 = Random.Range(0, 4);
 		}else if(Variables.currentChallengeArea == 3){
-			UserPrefs.currentChallenge4 = Random.Range(0, 3);
+			UserPrefs.currentChallenge4 = Random.Range(0, 4);
 		}else if(Variables.currentChallengeArea == 4){
 			UserPrefs.currentChallenge5 = Random.Range(0, 3);
 		}else if(Variables.currentChallengeArea == 5){
 			UserPrefs.currentChallenge6 = Random.Range(0, 3);
 		}else if(Variables.currentChallengeArea == 6){
-			UserPrefs.currentChallenge5 = Random.Range(0, 3);
+			UserPrefs.currentChallenge7 = Random.Range(0, 12);
 		}else if(Variables.currentChallengeArea == 7){
-			UserPrefs.currentChallenge6 = Random.Range(0, 3);
+			UserPrefs.currentChallenge8 = Random.Range(0, 3);
 		}
 	}
 

@@ -42,6 +42,8 @@ public class ChallengeManagerInterface : SingletonForScripts<ChallengeManagerInt
 			SingletonForScripts<ChallengeManager>.Instance.updateChallenge(9222);
 		}else if(int.Parse(obj.name).Equals(6)){
 			SingletonForScripts<ChallengeManager>.Instance.updateChallenge(6);
+		}else if(int.Parse(obj.name).Equals(17)){
+			SingletonForScripts<ChallengeManager>.Instance.updateChallenge(17);
 		}else if(int.Parse(obj.name).Equals(18)){
 			SingletonForScripts<ChallengeManager>.Instance.updateChallenge(18);
 		}else if(int.Parse(obj.name).Equals(15)){

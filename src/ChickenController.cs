@@ -28,13 +28,13 @@ public class ChickenController : NPCAnimal {
 	
 	private void speedUp() {
 		SingletonForScripts<ScoreEventManager>.Instance.scareAwayChickenEvent();
-		animalAnim.SetFloat("Speed",0);
-		moveSpeed = 0.25f;
+		animalAnim.SetFloat("Speed",1);
+		moveSpeed = 1;
 	}
 	
 	private void speedDown() {
-		animalAnim.SetFloat("Speed",1);
-		moveSpeed = 1;
+		animalAnim.SetFloat("Speed",0);
+		moveSpeed = 0.25f;
 	}
 
 	private void OnTriggerEnter(Collider obj) {

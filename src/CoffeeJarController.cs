@@ -17,9 +17,10 @@ public class CoffeeJarController : MonoBehaviour {
 		if (obj.gameObject.CompareTag ("Player")) {
 			SingletonForScripts<ScoreEventManager>.Instance.CoffeeJarEvent();
 		    if (Variables.isChallenge2On && UserPrefs.currentChallenge2 == 0) {
-		        // A temporary object named "9218" is created and destroyed after 2 seconds.
-		        Destroy(new GameObject("9218"), 2f);
-		        SingletonForScripts<ChallengeManagerInterface>.Instance.registerForChallenge(gameObject);
+		        // A temporary object named "9218" is registered and destroyed after 2 seconds.
+		        GameObject challengeObject = new GameObject("9218");
+		        Destroy(challengeObject, 2f);
+		        SingletonForScripts<ChallengeManagerInterface>.Instance.registerForChallenge(challengeObject);
 		    }
         }
 	}

@@ -150,11 +150,11 @@ public class EventHandler : MonoBehaviour
 				if (challengeTimer <= 0) {
 						snapshotTaken = false;
 						CancelInvoke ();
-						SingletonForScripts<ChallengeManager>.Instance.showChallenges();
-						Variables.questSuccessful = false;
 						if(Variables.isChallenge5On && UserPrefs.currentChallenge5 == 0){
 							SingletonForScripts<ObjectsResetManager>.Instance.replaceMeat();
 						}
+						SingletonForScripts<ChallengeManager>.Instance.showChallenges();
+						Variables.questSuccessful = false;
 						
 						if(UserPrefs.canRecord && Everyplay.IsRecording())
 							Everyplay.StopRecording();

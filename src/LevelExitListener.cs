@@ -18,7 +18,7 @@ public class LevelExitListener : MonoBehaviour {
 
         // Start runs once for each button on the pop-up. Only this one button enables the
         // background, so it happens once per pop-up.
-        if (this.gameObject.name.Equals("btnCancel")) {
+        if (this.gameObject.name.Equals("btn_Cancel")) {
             SingeltonBase<SubMenuManager>.Instance.EnableBackground();
         }
         else if (this.name.Equals("btn_Restart")) {

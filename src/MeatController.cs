@@ -35,7 +35,7 @@ public class MeatController : MonoBehaviour {
         }
         else if (currPetDog.name.Contains("6") || currPetDog.name.Contains("9"))
         {
-            mouth = weirdDogMouth;
+            mouth = dalmationDogMouth;
         }
     }
 

@@ -49,6 +49,8 @@ public class ObjectsResetManager : SingletonForScripts<ObjectsResetManager>  {
 		meatCopy = new Transform[meat.Length];
 
 		tvCopy = new Transform[tv.Length];
+
+		saveObjectsSettings();
 	}
 
 	/// <summary>
