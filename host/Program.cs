@@ -41,7 +41,14 @@ public class Host
 	static void BuildMenuScene()
 	{
 		new GameObject("SwitchScene").AddComponent<SwitchScene>();
+		BuildSoundManager();
+		new GameObject("SocialManager") { tag = "SocialManager" }.AddComponent<Prime31.SocialManager>();
+	}
 
+	/// <summary>SoundManager with its own music source, the three sources its fields name, and a
+	/// blank clip for every sound (the recordings are missing).</summary>
+	public static SoundManager BuildSoundManager()
+	{
 		GameObject sound = new GameObject("SoundManager");
 		sound.SetActive(false);
 		sound.AddComponent<AudioSource>();
@@ -55,8 +62,7 @@ public class Host
 			f.SetValue(manager, source.AddComponent<AudioSource>());
 		}
 		sound.SetActive(true);
-
-		new GameObject("SocialManager") { tag = "SocialManager" }.AddComponent<Prime31.SocialManager>();
+		return manager;
 	}
 
 	public bool Execute(string line)

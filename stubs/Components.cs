@@ -30,8 +30,20 @@ namespace UnityEngine
 		public void AddForce(Vector3 force, ForceMode mode) { if (!isKinematic) velocity += Change(force, mode, mass); }
 		public void AddRelativeForce(Vector3 force) { AddForce(transform.rotation * force); }
 		public void AddTorque(float x, float y, float z, ForceMode mode) { if (!isKinematic) angularVelocity += Change(new Vector3(x, y, z), mode, mass); }
-		public void MovePosition(Vector3 position) { transform.position = position; }
-		public void MoveRotation(Quaternion rotation) { transform.rotation = rotation; }
+		/// <summary>Moves take effect at the physics step, so of two moves in one step the later
+		/// one counts.</summary>
+		public void MovePosition(Vector3 position) { movePosition = position; Engine.moved.Add(this); }
+		public void MoveRotation(Quaternion rotation) { moveRotation = rotation; Engine.moved.Add(this); }
+		Vector3? movePosition;
+		Quaternion? moveRotation;
+		internal void ApplyMoves()
+		{
+			if (destroyed) return;
+			if (movePosition.HasValue) transform.position = movePosition.Value;
+			if (moveRotation.HasValue) transform.rotation = moveRotation.Value;
+			movePosition = null;
+			moveRotation = null;
+		}
 	}
 
 	public class ConstantForce : Behaviour { public Vector3 force; }

@@ -21,6 +21,7 @@ namespace UnityEngine
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<PendingInvoke> invokes = new List<PendingInvoke>();
 		internal static readonly List<Routine> routines = new List<Routine>();
+		internal static readonly HashSet<Rigidbody> moved = new HashSet<Rigidbody>();
 		static readonly List<KeyValuePair<Object, float>> destroys = new List<KeyValuePair<Object, float>>();
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
@@ -55,7 +56,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			foreach (GameObject go in objects.ToArray()) Remove(go);
-			objects.Clear(); invokes.Clear(); routines.Clear(); destroys.Clear(); scenes.Clear();
+			objects.Clear(); moved.Clear(); invokes.Clear(); routines.Clear(); destroys.Clear(); scenes.Clear();
 			Resources.assets.Clear(); Physics.ignored.Clear(); Input.queue.Clear(); Input.EndFrame();
 			Output.Clear(); Errors.Clear();
 			Everyplay.Reset(); Prime31.TwitterManager.Reset(); InAppBilling.Reset();
@@ -88,6 +89,8 @@ namespace UnityEngine
 					foreach (ConstantForce cf in go.GetComponents<ConstantForce>())
 						if (go.live && cf.enabled && go.GetComponent<Rigidbody>()) go.GetComponent<Rigidbody>().AddForce(cf.force);
 				Broadcast("FixedUpdate");
+				foreach (Rigidbody body in moved) body.ApplyMoves();
+				moved.Clear();
 				Resume(r => r.wait is WaitForFixedUpdate && fixedSteps > r.frame);
 			}
 			Time.deltaTime = frameDelta;
