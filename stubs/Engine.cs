@@ -393,17 +393,20 @@ namespace UnityEngine
 
 		// Contacts, delivered by the host: both objects' scripts get the message.
 
-		static Collider ColliderOf(GameObject go)
+		/// <summary>The object's collider; one is added where it has none, a trigger on the
+		/// trigger's side.</summary>
+		static Collider ColliderOf(GameObject go, bool trigger = false)
 		{
 			Collider c = go.GetComponent<Collider>();
-			return c != null ? c : go.AddComponent<BoxCollider>();
+			if (c == null) { c = go.AddComponent<BoxCollider>(); c.isTrigger = trigger; }
+			return c;
 		}
 
 		public static void TriggerEnter(GameObject trigger, GameObject other) { Trigger(trigger, other, "OnTriggerEnter"); }
 		public static void TriggerExit(GameObject trigger, GameObject other) { Trigger(trigger, other, "OnTriggerExit"); }
 		static void Trigger(GameObject trigger, GameObject other, string message)
 		{
-			Collider a = ColliderOf(trigger), b = ColliderOf(other);
+			Collider a = ColliderOf(trigger, true), b = ColliderOf(other);
 			SendAll(trigger, message, b);
 			SendAll(other, message, a);
 		}

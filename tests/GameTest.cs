@@ -40,9 +40,12 @@ public abstract class GameTest
 		return go;
 	}
 
-	protected static GameObject Child(GameObject parent, string name, string tag = "Untagged", params Type[] components)
+	/// <summary>A child at the given path below the parent, made with the objects on the way.</summary>
+	protected static GameObject Child(GameObject parent, string path, string tag = "Untagged", params Type[] components)
 	{
-		GameObject go = new GameObject(name) { tag = tag };
+		int slash = path.LastIndexOf('/');
+		if (slash >= 0) parent = Child(parent, path.Substring(0, slash));
+		GameObject go = new GameObject(path.Substring(slash + 1)) { tag = tag };
 		go.transform.SetParent(parent.transform, false);
 		foreach (Type t in components) go.AddComponent(t);
 		return go;
@@ -76,7 +79,7 @@ public abstract class GameTest
 	/// the chosen pet ("Player/DogN" prefab, tagged Player) and the Manager object with the level
 	/// scripts. The game is in GAMEPLAY, as after the loading screen.
 	/// </summary>
-	protected void Level(Type petController = null, string petName = "Player/Dog1")
+	protected void Level(Type petController = null, string petName = "Player/Dog1", Action<ObjectsResetManager> resets = null)
 	{
 		Host.BuildSoundManager();
 		foreach (string tag in new[] { "lbl_CoinsHUD", "lbl_GemsHUD", "lbl_PointsHUD", "lbl_HintCount", "lbl_TimeHUD", "lbl_EventDescription" })
@@ -104,6 +107,7 @@ public abstract class GameTest
 		manager.SetActive(false);
 		ObjectsResetManager reset = manager.AddComponent<ObjectsResetManager>();
 		foreach (System.Reflection.FieldInfo f in typeof(ObjectsResetManager).GetFields()) f.SetValue(reset, new Transform[0]);
+		if (resets != null) resets(reset);
 		foreach (Type t in new[] { typeof(EventHandler), typeof(CameraPositionManager), typeof(PauseResume), typeof(ArrowController),
 			typeof(ChallengeManager), typeof(ChallengeManagerInterface), typeof(ScoreEventManager), typeof(AnimatorManager) })
 			manager.AddComponent(t);
@@ -145,12 +149,12 @@ public abstract class GameTest
 		SingletonForScripts<ChallengeManager>.Instance.startLocationChallenge(area);
 	}
 
-	/// <summary>The quest ended well: the timer stopped and the saved objective moved on.</summary>
+	/// <summary>The quest ended well: the timer stopped and the completion was reported.</summary>
 	protected static void AssertCompleted(int area, int objective)
 	{
 		Assert.False(Variables.isChallengeOn);
 		Assert.True(Variables.questSuccessful);
-		Assert.NotEqual(objective, (int)typeof(UserPrefs).GetField("currentChallenge" + (area + 1)).GetValue(null));
 		Assert.Equal(0, Get<CanvasGroup>("bg_Time").alpha);
+		Assert.True(Printed("GAProgressionStatusComplete Indoor/" + (area + 1) + "/" + (objective + 1)) || Printed("GAProgressionStatusComplete Outdoor/" + (area + 1) + "/" + (objective + 1)));
 	}
 }
