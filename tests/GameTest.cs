@@ -20,13 +20,15 @@ public abstract class GameTest
 		PlayerPrefs.DeleteAll();
 		UserPrefs.Load();
 		Variables.Reset();
+		Variables.rateCount = 0;
+		Variables.neverRateUs = false;
 		UnityEngine.Random.InitState(7);
 	}
 
 	protected static void Run(float seconds)
 	{
 		Engine.Run(seconds);
-		Assert.Empty(Engine.Errors);
+		if (Engine.Errors.Count > 0) throw new Exception("a script threw", Engine.Errors[0]);
 	}
 
 	protected static void Frame() { Run(1f / 60); }
@@ -44,7 +46,7 @@ public abstract class GameTest
 	protected static GameObject Child(GameObject parent, string path, string tag = "Untagged", params Type[] components)
 	{
 		int slash = path.LastIndexOf('/');
-		if (slash >= 0) parent = Child(parent, path.Substring(0, slash));
+		if (slash >= 0) parent = parent.transform.Find(path.Substring(0, slash)) ? parent.transform.Find(path.Substring(0, slash)).gameObject : Child(parent, path.Substring(0, slash));
 		GameObject go = new GameObject(path.Substring(slash + 1)) { tag = tag };
 		go.transform.SetParent(parent.transform, false);
 		foreach (Type t in components) go.AddComponent(t);
@@ -65,6 +67,9 @@ public abstract class GameTest
 	protected static T Get<T>(string tag) { return GameObject.FindWithTag(tag).GetComponent<T>(); }
 
 	protected static string Banner { get { return Get<Text>("lbl_EventDescription").text; } }
+
+	/// <summary>Whether the backdrop behind the pop-ups shows.</summary>
+	protected static bool Backdrop { get { return SubMenuManager.Instance.transform.Find("SubMenuBackground(Clone)").gameObject.activeSelf; } }
 
 	protected static bool Shown(string tag) { return Get<CanvasGroup>(tag).alpha == 1; }
 

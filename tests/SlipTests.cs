@@ -61,7 +61,7 @@ public class SlipTests : GameTest
 		Child(popUp, "btn_Cancel", "Untagged", typeof(LevelExitListener));
 		manager.GetComponent<EventHandler>().OnPauseClick();
 		Frame();
-		Assert.True(GameObject.Find("SubMenuBackground(Clone)").activeInHierarchy);
+		Assert.True(Backdrop);
 	}
 
 	[Fact]
