@@ -42,7 +42,9 @@ public class Host
 	{
 		new GameObject("SwitchScene").AddComponent<SwitchScene>();
 		BuildSoundManager();
-		new GameObject("SocialManager") { tag = "SocialManager" }.AddComponent<Prime31.SocialManager>();
+		GameObject social = new GameObject("SocialManager") { tag = "SocialManager" };
+		social.AddComponent<Prime31.SocialManager>();
+		social.AddComponent<Prime31.SocialManagerLocalize>();
 	}
 
 	/// <summary>SoundManager with its own music source, the three sources its fields name, and a

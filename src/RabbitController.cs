@@ -75,6 +75,7 @@ public class RabbitController : NPCAnimal {
         chaplle16.name = "16";
         Destroy(chaplle16, 3);
         SingletonForScripts<ChallengeManagerInterface>.Instance.registerForChallenge(chaplle16);
+        UserPrefs.hiddenRabbit = false;
         UserPrefs.Save();
 
     }
