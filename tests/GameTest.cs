@@ -84,7 +84,7 @@ public abstract class GameTest
 	/// the chosen pet ("Player/DogN" prefab, tagged Player) and the Manager object with the level
 	/// scripts. The game is in GAMEPLAY, as after the loading screen.
 	/// </summary>
-	protected void Level(Type petController = null, string petName = "Player/Dog1", Action<ObjectsResetManager> resets = null)
+	protected void Level(Type petController = null, string petName = "Player/Dog1", Action<ObjectsResetManager> resets = null, Action<GameObject> petSetup = null)
 	{
 		Host.BuildSoundManager();
 		foreach (string tag in new[] { "lbl_CoinsHUD", "lbl_GemsHUD", "lbl_PointsHUD", "lbl_HintCount", "lbl_TimeHUD", "lbl_EventDescription" })
@@ -104,6 +104,7 @@ public abstract class GameTest
 		GameObject prefab = Prefab(petName, "Player", typeof(Animator), typeof(Rigidbody), typeof(BoxCollider), petController ?? typeof(Cat1Controller));
 		Child(prefab, "EmptyBody");
 		Child(prefab, "LookHere");
+		if (petSetup != null) petSetup(prefab);
 		Make("Main Camera", "MainCamera", typeof(Camera), typeof(SmoothFollow));
 		pet = GameObject.FindWithTag("Player");
 
@@ -161,5 +162,20 @@ public abstract class GameTest
 		Assert.True(Variables.questSuccessful);
 		Assert.Equal(0, Get<CanvasGroup>("bg_Time").alpha);
 		Assert.True(Printed("GAProgressionStatusComplete Indoor/" + (area + 1) + "/" + (objective + 1)) || Printed("GAProgressionStatusComplete Outdoor/" + (area + 1) + "/" + (objective + 1)));
+	}
+
+	/// <summary>A rat in its hole, with three waypoints to run along.</summary>
+	protected static GameObject Rat()
+	{
+		GameObject rat = Make("Rat", "Rat");
+		rat.SetActive(false);
+		foreach (System.Type t in new[] { typeof(BoxCollider), typeof(Rigidbody), typeof(Animator), typeof(AudioSource), typeof(MouseController) })
+			rat.AddComponent(t);
+		Child(rat, "Rat_", "Untagged", typeof(SkinnedMeshRenderer));
+		GameObject[] path = { Make("RatPoint1"), Make("RatPoint2"), Make("RatPoint3") };
+		for (int i = 0; i < path.Length; i++) path[i].transform.position = new Vector3(5 * (i + 1), 0, 0);
+		rat.GetComponent<MouseController>().mouseWayPoints = path;
+		rat.SetActive(true);
+		return rat;
 	}
 }

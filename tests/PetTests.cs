@@ -86,19 +86,4 @@ public class PetTests : GameTest
 		Run(2.5f);
 		Assert.False(pet.GetComponent<Animator>().GetBool("IsAttack") && Variables.canJump == false);
 	}
-
-	/// <summary>A rat in its hole, with three waypoints to run along.</summary>
-	protected static GameObject Rat()
-	{
-		GameObject rat = Make("Rat", "Rat");
-		rat.SetActive(false);
-		foreach (System.Type t in new[] { typeof(BoxCollider), typeof(Rigidbody), typeof(Animator), typeof(AudioSource), typeof(MouseController) })
-			rat.AddComponent(t);
-		Child(rat, "Rat_", "Untagged", typeof(SkinnedMeshRenderer));
-		GameObject[] path = { Make("RatPoint1"), Make("RatPoint2"), Make("RatPoint3") };
-		for (int i = 0; i < path.Length; i++) path[i].transform.position = new Vector3(5 * (i + 1), 0, 0);
-		rat.GetComponent<MouseController>().mouseWayPoints = path;
-		rat.SetActive(true);
-		return rat;
-	}
 }
