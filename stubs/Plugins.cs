@@ -52,11 +52,13 @@ public class iTween : MonoBehaviour
 	}
 }
 
-/// <summary>Stand-in for the on-screen joystick plug-in: the host sets the stick's position.</summary>
+/// <summary>Stand-in for the on-screen joystick plug-in: the host sets the stick's position; a
+/// disabled stick gives no input.</summary>
 public class EasyMobileJoystick : MonoBehaviour
 {
-	public Vector2 position;
+	Vector2 input;
 	public bool enableJoyStick = true;
+	public Vector2 position { get { return enableJoyStick ? input : new Vector2(0, 0); } set { input = value; } }
 }
 
 /// <summary>Stand-in for the gameplay recording service: keeps the recording state and prints

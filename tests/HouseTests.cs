@@ -267,6 +267,8 @@ public class HouseTests : GameTest
 	{
 		Level();
 		GameObject night = Child(Make("DayNight", "DayNightManager", typeof(DayNightController)), "Rain");
+		Child(night.transform.parent.gameObject, "Lightning", "Untagged", typeof(ThunderRotation));
+		Make("LightningPos", "LightningPos");
 		GameObject tutorial = Make("Tutorial", "Tutorial", typeof(PauseResume), typeof(TutorialController));
 		foreach (string step in new[] { "JoyStick", "Attack", "Jump", "Pause" }) Child(tutorial, step, "Untagged", typeof(CanvasGroup));
 		GameObject overlay = Child(tutorial, "Overlay", "Untagged", typeof(CanvasGroup), typeof(TutorialScript));
@@ -293,6 +295,8 @@ public class HouseTests : GameTest
 		typeof(CancelTutorial).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(okay, null);
 		Run(3.1f);
 		Assert.True(night.activeSelf);
+		Assert.True(Printed("sound: rainSound on rainthunderSoundSource"));
+		Assert.True(Printed("sound: thunderSound"));
 		Assert.False(Variables.isPaused);
 		Assert.Null(GameObject.FindWithTag("Tutorial"));
 		Assert.True(panel.transform.Find("Camera").gameObject.activeSelf);

@@ -208,4 +208,29 @@ public class MenuTests : GameTest
 		Frame();
 		Assert.Null(GameObject.FindWithTag("RateUs"));
 	}
+
+	[Fact]
+	public void LevelEndRatePromptLightsTheStarsAndReturnsToTheLevelEnd()
+	{
+		Host.BuildSoundManager();
+		GameObject rate = Make("RateUs", "RateUs");
+		for (int i = 1; i <= 5; i++)
+		{
+			Child(rate, "FilledStars/Image" + i).SetActive(false);
+			Child(rate, "EmptyStars/Image" + i);
+		}
+		RateUsContoller star = Child(rate, "Star3", "Untagged", typeof(RateUsContoller)).GetComponent<RateUsContoller>();
+		Frame();
+
+		star.BtnOnClick();
+		Assert.True(rate.transform.Find("FilledStars/Image3").gameObject.activeSelf);
+		Assert.False(rate.transform.Find("FilledStars/Image4").gameObject.activeSelf);
+		Assert.False(rate.transform.Find("EmptyStars/Image1").gameObject.activeSelf);
+		Run(0.6f);
+		Assert.True(Printed("url opened: market://details?id=com.brilaro.pet.dog"));
+		Assert.True(UserPrefs.isRatesUS);
+		Assert.Null(GameObject.FindWithTag("RateUs"));
+		Assert.Equal(GameManager.GameState.LEVELCOMPLETE, GameManager.Instance.GetCurrentGameState());
+		Assert.True(Printed("shown: uGUIMenus/LevelComplete"));
+	}
 }
