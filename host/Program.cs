@@ -38,7 +38,7 @@ public class Host
 	}
 
 	/// <summary>The boot scene: the menu starter, the sound system and the social manager.</summary>
-	static void BuildMenuScene()
+	public static void BuildMenuScene()
 	{
 		new GameObject("SwitchScene").AddComponent<SwitchScene>();
 		BuildSoundManager();

@@ -78,7 +78,7 @@ namespace UnityEngine
 			Time.deltaTime = dt * Time.timeScale;
 			Time.time += Time.deltaTime;
 			foreach (MonoBehaviour mb in Behaviours())
-				if (!mb.started && mb.awoken && mb.enabled) { mb.started = true; Send(mb, "Start"); }
+				if (!mb.started && mb.awoken && mb.enabled && !Doomed(mb)) { mb.started = true; Send(mb, "Start"); }
 			float frameDelta = Time.deltaTime;
 			while (fixedTime + Time.fixedDeltaTime <= Time.time + 1e-5f)
 			{
@@ -209,6 +209,16 @@ namespace UnityEngine
 			go.asset = true;
 			objects.Remove(go);
 			foreach (Transform child in go.transform) MarkAsset(child.gameObject);
+		}
+
+		/// <summary>Whether the behaviour or an object above it is to go at the end of this frame,
+		/// as one destroyed in its Awake is: such a script gets no Start.</summary>
+		static bool Doomed(MonoBehaviour mb)
+		{
+			foreach (KeyValuePair<Object, float> d in destroys)
+				if (d.Value <= Time.time + 1e-5f && (ReferenceEquals(d.Key, mb) || d.Key is GameObject go && mb.transform.IsChildOf(go.transform)))
+					return true;
+			return false;
 		}
 
 		internal static void ScheduleDestroy(Object obj, float t)

@@ -248,6 +248,7 @@ namespace UnityEngine
 
 		public Transform parent { get { return parentTransform; } set { SetParent(value, true); } }
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
+		public bool IsChildOf(Transform ancestor) { return ReferenceEquals(this, ancestor) || parentTransform != null && parentTransform.IsChildOf(ancestor); }
 		public void SetParent(Transform newParent) { SetParent(newParent, true); }
 		public void SetParent(Transform newParent, bool worldPositionStays)
 		{

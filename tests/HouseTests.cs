@@ -230,13 +230,18 @@ public class HouseTests : GameTest
 		Assert.True(Variables.canJump);
 
 		Level();
+		Engine.RegisterScene("MenuScene", Host.BuildMenuScene);
+		MenuManager.Instance.currentMenu = 3;
 		Buttons.OnPauseClick();
 		Frame();
+		Engine.Output.Clear();
 		GameObject.Find("LevelExit(Clone)/btn_Home").GetComponent<LevelExitListener>().BtnOnClick();
-		Frame();
+		Run(0.1f);
 		Assert.Equal("MenuScene", Engine.loadedScene);
 		Assert.Equal(GameManager.GameState.MAINMENU, GameManager.Instance.GetCurrentGameState());
 		Assert.Equal(GameManager.GameState.PAUSEMENU, GameManager.Instance.GetPreviousGameState());
+		Assert.True(Printed("shown: uGUIMenus/MainMenu"));
+		Assert.Single(Engine.Output.FindAll(line => line.StartsWith("sound: menuBGSound")));
 		Assert.Single(Object.FindObjectsOfType(typeof(SoundManager)));
 	}
 
