@@ -99,6 +99,7 @@ public class Host
 		catch (HostException e) { Console.Out.WriteLine(e.Message); }
 		catch (IndexOutOfRangeException) { Console.Out.WriteLine("missing argument: " + line); }
 		catch (TargetInvocationException e) { Console.Out.WriteLine("error: " + e.InnerException.GetType().Name + ": " + e.InnerException.Message); }
+		catch (Exception e) { Console.Out.WriteLine("error: " + e.Message); }
 		return true;
 	}
 
