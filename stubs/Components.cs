@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+	public enum ForceMode { Force, VelocityChange }
 
 	public class Rigidbody : Component
 	{
@@ -18,13 +18,7 @@ namespace UnityEngine
 
 		static Vector3 Change(Vector3 f, ForceMode mode, float mass)
 		{
-			switch (mode)
-			{
-				case ForceMode.Force: return f * Time.fixedDeltaTime / mass;
-				case ForceMode.Acceleration: return f * Time.fixedDeltaTime;
-				case ForceMode.Impulse: return f / mass;
-				default: return f;
-			}
+			return mode == ForceMode.Force ? f * Time.fixedDeltaTime / mass : f;
 		}
 		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
 		public void AddForce(Vector3 force, ForceMode mode) { if (!isKinematic) velocity += Change(force, mode, mass); }
@@ -60,8 +54,8 @@ namespace UnityEngine
 	public struct ContactPoint
 	{
 		public Vector3 point;
-		public Collider thisCollider, otherCollider;
-		internal ContactPoint(Vector3 point, Collider self, Collider other) { this.point = point; thisCollider = self; otherCollider = other; }
+		public Collider otherCollider;
+		internal ContactPoint(Vector3 point, Collider other) { this.point = point; otherCollider = other; }
 	}
 
 	public class Collision
@@ -77,7 +71,7 @@ namespace UnityEngine
 		}
 	}
 
-	public struct RaycastHit { public Collider collider; public Vector3 point; }
+	public struct RaycastHit { public Collider collider; }
 
 	public static class Physics
 	{
@@ -112,7 +106,7 @@ namespace UnityEngine
 				if (along >= 0 && along < best && Vector3.Distance(nearest, c.transform.position) <= 0.5f)
 				{
 					best = along;
-					hitInfo = new RaycastHit { collider = c, point = nearest };
+					hitInfo = new RaycastHit { collider = c };
 				}
 			}
 			return hitInfo.collider != null;

@@ -14,7 +14,7 @@ namespace UnityEngine
 		internal class PendingInvoke { public MonoBehaviour target; public string method; public float at, repeat; }
 		internal class Routine
 		{
-			public MonoBehaviour owner; public string name; public Stack<IEnumerator> stack = new Stack<IEnumerator>();
+			public MonoBehaviour owner; public Stack<IEnumerator> stack = new Stack<IEnumerator>();
 			public object wait; public float until; public int frame; public bool done; public Coroutine handle;
 		}
 
@@ -32,7 +32,7 @@ namespace UnityEngine
 		/// <summary>Every line printed for the player, and every exception a script threw.</summary>
 		public static readonly List<string> Output = new List<string>();
 		public static readonly List<Exception> Errors = new List<Exception>();
-		public static int frameCount { get; private set; }
+		static int frameCount;
 		public static string loadedScene { get; private set; }
 
 		/// <summary>One line for what a player would see or hear.</summary>
@@ -165,8 +165,8 @@ namespace UnityEngine
 			object result = null;
 			try { result = m.Invoke(target, m.GetParameters().Length == 0 ? null : args); }
 			catch (TargetInvocationException e) { LogException(e.InnerException); }
-			if (result is IEnumerator routine && name != "StartCoroutine" && m.ReturnType == typeof(IEnumerator) && IsMessage(name))
-				StartRoutine(target, routine, name);
+			if (result is IEnumerator routine && IsMessage(name))
+				StartRoutine(target, routine);
 			return result;
 		}
 
@@ -280,9 +280,9 @@ namespace UnityEngine
 			}
 		}
 
-		internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator routine, string name)
+		internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator routine)
 		{
-			Routine r = new Routine { owner = owner, name = name, handle = new Coroutine() };
+			Routine r = new Routine { owner = owner, handle = new Coroutine() };
 			if (routine == null) { r.handle.done = true; return r.handle; }
 			r.stack.Push(routine);
 			routines.Add(r);
@@ -352,7 +352,7 @@ namespace UnityEngine
 
 		static GameObject CloneTree(GameObject source, Transform parent, Dictionary<Object, Object> map, List<GameObject> made)
 		{
-			GameObject copy = new GameObject(source.name, false) { tag = source.tag, layer = source.layer, activeSelfFlag = source.activeSelf };
+			GameObject copy = new GameObject(source.name, false) { tag = source.tag, activeSelfFlag = source.activeSelf };
 			made.Add(copy);
 			map[source] = copy;
 			Transform t = copy.transform;
@@ -434,8 +434,8 @@ namespace UnityEngine
 			Vector3 relative = va - vb == Vector3.zero ? (b.transform.position - a.transform.position).normalized : va - vb;
 			if (relative == Vector3.zero) relative = Vector3.forward;
 			Vector3 point = (a.transform.position + b.transform.position) / 2;
-			SendAll(a, message, new Collision(cb, -relative, new ContactPoint(point, ca, cb)));
-			SendAll(b, message, new Collision(ca, relative, new ContactPoint(point, cb, ca)));
+			SendAll(a, message, new Collision(cb, -relative, new ContactPoint(point, cb)));
+			SendAll(b, message, new Collision(ca, relative, new ContactPoint(point, ca)));
 		}
 
 		static void SendAll(GameObject go, string message, object arg)
@@ -542,7 +542,6 @@ namespace UnityEngine
 		}
 
 		static string Get(string key) { return Values.TryGetValue(key, out string v) ? v : null; }
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static int GetInt(string key, int defaultValue = 0) { string v = Get(key); return v == null ? defaultValue : int.Parse(v); }
 		public static float GetFloat(string key, float defaultValue = 0) { string v = Get(key); return v == null ? defaultValue : float.Parse(v, System.Globalization.CultureInfo.InvariantCulture); }
 		public static string GetString(string key, string defaultValue = "") { return Get(key) ?? defaultValue; }

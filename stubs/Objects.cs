@@ -44,7 +44,6 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		internal bool activeSelfFlag = true, asset, keep;
 		public string tag = "Untagged";
-		public int layer;
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
@@ -117,11 +116,10 @@ namespace UnityEngine
 			foreach (Transform child in go.transform) Collect(child.gameObject, includeInactive, found);
 		}
 
-		public void SendMessage(string methodName) { SendMessage(methodName, null); }
-		public void SendMessage(string methodName, object value)
+		public void SendMessage(string methodName)
 		{
 			foreach (Component c in components.ToArray())
-				if (c is MonoBehaviour mb && !mb.destroyed) Engine.Send(mb, methodName, value == null ? new object[0] : new[] { value });
+				if (c is MonoBehaviour mb && !mb.destroyed) Engine.Send(mb, methodName);
 		}
 
 		public static GameObject Find(string name)
@@ -166,7 +164,6 @@ namespace UnityEngine
 		public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return go.GetComponentsInChildren<T>(includeInactive); }
-		public void SendMessage(string methodName) { go.SendMessage(methodName); }
 		// Lets a stand-in component with inner state give its clone a copy of its own.
 		internal virtual void OnCloned() { }
 	}
@@ -184,7 +181,6 @@ namespace UnityEngine
 				if (this is MonoBehaviour mb && mb.awoken && go.live && !destroyed) Engine.Send(mb, value ? "OnEnable" : "OnDisable");
 			}
 		}
-		public bool isActiveAndEnabled { get { return enabledFlag && go.activeInHierarchy; } }
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -195,16 +191,9 @@ namespace UnityEngine
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.AddInvoke(this, methodName, time, repeatRate); }
 		public void CancelInvoke() { Engine.invokes.RemoveAll(i => i.target == this); }
 		public void CancelInvoke(string methodName) { Engine.invokes.RemoveAll(i => i.target == this && i.method == methodName); }
-		public bool IsInvoking(string methodName) { return Engine.invokes.Exists(i => i.target == this && i.method == methodName); }
 
-		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartRoutine(this, routine, null); }
-		public Coroutine StartCoroutine(string methodName)
-		{
-			return Engine.StartRoutine(this, (IEnumerator)Engine.Send(this, methodName), methodName);
-		}
-		public void StopCoroutine(string methodName) { Engine.routines.ForEach(r => { if (r.owner == this && r.name == methodName) r.done = true; }); }
-		public void StopCoroutine(IEnumerator routine) { Engine.routines.ForEach(r => { if (r.owner == this && r.stack.Contains(routine)) r.done = true; }); }
-		public void StopAllCoroutines() { Engine.routines.ForEach(r => { if (r.owner == this) r.done = true; }); }
+		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartRoutine(this, routine); }
+		public Coroutine StartCoroutine(string methodName) { return Engine.StartRoutine(this, (IEnumerator)Engine.Send(this, methodName)); }
 
 		public static void print(object message) { Debug.Log(message); }
 	}
@@ -236,7 +225,6 @@ namespace UnityEngine
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
 
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
 		public Vector3 InverseTransformPoint(Vector3 p)
