@@ -70,7 +70,7 @@ public class Host
 	public bool Execute(string line)
 	{
 		string[] words = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
-		if (words.Length == 0 || words[0].StartsWith("//")) return true;
+		if (words.Length == 0) return true;
 		try
 		{
 			switch (words[0])
