@@ -21,6 +21,7 @@ public class MenuTests : GameTest
 		foreach (string bar in new[] { "Attack", "Health" })
 			for (int i = 1; i <= 10; i++) Child(pets, bar + "BarPanel/Wolf" + bar + "bar_" + i, "Untagged", typeof(Image));
 		Child(pets, "Referrer", "Referrer", typeof(ReferenceScript)).GetComponent<ReferenceScript>().sprites = new[] { new Sprite("disable") };
+		Child(pets, "MenuDog", "Untagged", typeof(AudioSource), typeof(DogMenuSound)).GetComponent<AudioSource>().clip = new AudioClip("bark");
 
 		GameObject areas = Prefab("uGUIMenus/AreaSelection", "AreaSelection");
 		foreach (string name in new[] { "Indoor", "Outdoor", "Lawn", "Back", "btn_Store" })
@@ -69,6 +70,8 @@ public class MenuTests : GameTest
 		Assert.Equal(1, MenuManager.Instance.currentMenu);
 		Assert.Null(GameObject.FindWithTag("MainMenu"));
 		Assert.Equal(GameManager.GameState.PLAYERSELECTIONMENU, GameManager.Instance.GetCurrentGameState());
+		Run(0.6f);
+		Assert.True(Printed("sound: bark on MenuDog"));
 
 		Button<PlayerSelectionListener>("PlayerSelectionMenu(Clone)/btn_Back").BtnOnClick();
 		Frame();
