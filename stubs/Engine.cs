@@ -339,8 +339,9 @@ namespace UnityEngine
 			List<GameObject> made = new List<GameObject>();
 			GameObject copy = CloneTree(source, null, map, made);
 			copy.name = source.name + "(Clone)";
-			foreach (GameObject go in made)
-				foreach (Component c in go.components) CopyFields(c, map);
+			foreach (KeyValuePair<Object, Object> pair in map)
+				if (pair.Key is MonoBehaviour script && typeof(Engine).Assembly != script.GetType().Assembly)
+					CopyFields(script, (MonoBehaviour)pair.Value, map);
 			if (position.HasValue) copy.transform.position = position.Value;
 			if (rotation.HasValue) copy.transform.rotation = rotation.Value;
 			objects.AddRange(made);
@@ -368,7 +369,6 @@ namespace UnityEngine
 					? (Component)c.GetType().GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, null)
 					: (Component)Activator.CreateInstance(c.GetType(), true);
 				if (cc is MonoBehaviour mb) { mb.awoken = mb.started = false; }
-				cc.destroyed = false;
 				copy.Attach(cc);
 				cc.OnCloned();
 				map[c] = cc;
@@ -377,12 +377,9 @@ namespace UnityEngine
 			return copy;
 		}
 
-		static void CopyFields(Component target, Dictionary<Object, Object> map)
+		static void CopyFields(MonoBehaviour source, MonoBehaviour target, Dictionary<Object, Object> map)
 		{
-			if (typeof(Engine).Assembly == target.GetType().Assembly) return;
-			Component source = null;
-			foreach (KeyValuePair<Object, Object> pair in map) if (ReferenceEquals(pair.Value, target)) source = (Component)pair.Key;
-			((Behaviour)target).enabled = ((Behaviour)source).enabled;
+			target.enabled = source.enabled;
 			for (Type t = target.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					if (!f.IsInitOnly && (f.IsPublic || f.GetCustomAttribute<SerializeField>() != null))

@@ -46,7 +46,11 @@ public abstract class GameTest
 	protected static GameObject Child(GameObject parent, string path, string tag = "Untagged", params Type[] components)
 	{
 		int slash = path.LastIndexOf('/');
-		if (slash >= 0) parent = parent.transform.Find(path.Substring(0, slash)) ? parent.transform.Find(path.Substring(0, slash)).gameObject : Child(parent, path.Substring(0, slash));
+		if (slash >= 0)
+		{
+			Transform existing = parent.transform.Find(path.Substring(0, slash));
+			parent = existing ? existing.gameObject : Child(parent, path.Substring(0, slash));
+		}
 		GameObject go = new GameObject(path.Substring(slash + 1)) { tag = tag };
 		go.transform.SetParent(parent.transform, false);
 		foreach (Type t in components) go.AddComponent(t);
