@@ -25,21 +25,26 @@ public class LevelRateUsListener : MonoBehaviour {
 	public void BtnOnClick () {
 
 		// Only Never sets isRatesUS. Later and Cancel just log the event and close the pop-up.
+		// Each returns the game to the state the pop-up was opened from.
 		if (this.name.Equals ("btn_Never")) {
 			SingeltonBase<GAManager>.Instance.LogDesignEvent ("RateUS:Never");
 			Destroy (GameObject.FindWithTag ("RateUs"));
 			Variables.neverRateUs = true;
 			UserPrefs.isRatesUS = true;
+			UserPrefs.Save();
+			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, SingeltonBase<GameManager>.Instance.GetPreviousGameState());
 		}
 		
 		else if (this.name.Equals ("btn_Later")) {
             SingeltonBase<GAManager>.Instance.LogDesignEvent ("RateUS:Later");
 			Destroy (GameObject.FindWithTag ("RateUs"));
+			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, SingeltonBase<GameManager>.Instance.GetPreviousGameState());
 		}
 		
 		else if (this.name.Equals ("btn_Cancel")) {
             SingeltonBase<GAManager>.Instance.LogDesignEvent ("RateUS:Cancel");
 			Destroy (GameObject.FindWithTag ("RateUs"));
+			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, SingeltonBase<GameManager>.Instance.GetPreviousGameState());
 		}
 
 		else{
@@ -74,12 +79,15 @@ public class LevelRateUsListener : MonoBehaviour {
         }
 
 		UserPrefs.isRatesUS = true;
+		UserPrefs.Save();
 		
 		//destroy the message window
 		Destroy(GameObject.FindWithTag("RateUs"));
 		
 		//freeing up the resources
 		Resources.UnloadUnusedAssets();
+
+		SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, SingeltonBase<GameManager>.Instance.GetPreviousGameState());
 	}
 
 	void sendRateUsCall(){

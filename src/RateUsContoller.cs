@@ -68,6 +68,7 @@ public class RateUsContoller : MonoBehaviour {
         }
 
         UserPrefs.isRatesUS = true;
+        UserPrefs.Save();
 
         //destroy the message window
         Destroy(GameObject.FindWithTag("RateUs"));

@@ -85,6 +85,10 @@ public class SoundManager: SingeltonBase<SoundManager>
 			BackgroundSoundSource.mute = true;
 		}
 
+		// With music off the music source stays muted.
+		if (UserPrefs.isMusic == false)
+			MuteMusic ();
+
 		// Only starts if not already playing, so an existing playback is not restarted.
 		if (!GetComponent<AudioSource>().isPlaying && UserPrefs.isSound == true)
 		{
@@ -361,7 +365,14 @@ public class SoundManager: SingeltonBase<SoundManager>
 	{
 		BackgroundSoundSource.mute = false;
 		gamePlayEffectsSource.mute = false;
-	
+
+		// Start muted the music while sound was off, so it comes back with the sound.
+		if (UserPrefs.isMusic)
+		{
+			UnMuteMusic ();
+			if (!GetComponent<AudioSource>().isPlaying)
+				GetComponent<AudioSource>().Play ();
+		}
 	}
 	
 	public  void MuteMusic()

@@ -179,15 +179,9 @@ public class MenuTests : GameTest
 		Assert.False(Printed("sound:"));
 	}
 
-	[Fact]
-	public void RatePromptComesOnEverySecondReturnFromPauseUntilThePlayerRates()
+	/// <summary>Two returns from the pause pop-up to the main menu, which bring the rate prompt.</summary>
+	static void ReturnTwiceFromPause()
 	{
-		GameObject rate = Prefab("uGUIMenus/RateUs", "RateUs");
-		foreach (string name in new[] { "btn_Never", "Star4" }) Child(rate, name, "Untagged", typeof(LevelRateUsListener));
-		for (int i = 1; i <= 5; i++) Child(rate, "StarsPanel/Image" + i, "Untagged", typeof(Toggle));
-		rate.transform.Find("StarsPanel").gameObject.tag = "StarsPanel";
-		Host.BuildSoundManager();
-
 		for (int visit = 1; visit <= 2; visit++)
 		{
 			GameManager.Instance.ChangeState(GameManager.GameState.PAUSEMENU);
@@ -195,8 +189,79 @@ public class MenuTests : GameTest
 			Make("btn_PlayMM", "Untagged", typeof(MainMenuListener));
 			Frame();
 		}
-		Assert.Equal(GameManager.GameState.RATEUS, GameManager.Instance.GetCurrentGameState());
 		Frame();
+	}
+
+	static void RatePrompt()
+	{
+		GameObject rate = Prefab("uGUIMenus/RateUs", "RateUs");
+		foreach (string name in new[] { "btn_Never", "btn_Later", "Star4" }) Child(rate, name, "Untagged", typeof(LevelRateUsListener));
+		for (int i = 1; i <= 5; i++) Child(rate, "StarsPanel/Image" + i, "Untagged", typeof(Toggle));
+		rate.transform.Find("StarsPanel").gameObject.tag = "StarsPanel";
+		Host.BuildSoundManager();
+		ReturnTwiceFromPause();
+	}
+
+	[Fact]
+	public void MusicSavedOffStaysMutedAtTheNextStart()
+	{
+		PlayerPrefs.SetInt("isMusic", 0);
+		UserPrefs.Load();
+		MenuScene();
+		Assert.True(SoundManager.Instance.GetComponent<AudioSource>().mute);
+	}
+
+	[Fact]
+	public void TurningSoundBackOnBringsTheMusicBack()
+	{
+		PlayerPrefs.SetInt("isSound", 0);
+		UserPrefs.Load();
+		MenuScene();
+		SettingsPopUp();
+		AudioSource music = SoundManager.Instance.GetComponent<AudioSource>();
+		Assert.True(music.mute);
+
+		Button<MainMenuListener>("MainMenu(Clone)/btn_Settings").BtnOnClick();
+		Frame();
+		Button<LevelSettingsListener>("LevelSettings(Clone)/SoundToggle").BtnOnClick();
+		Assert.False(music.mute);
+		Assert.True(music.isPlaying);
+	}
+
+	[Fact]
+	public void ClosingTheRatePromptReturnsToTheMenuState()
+	{
+		RatePrompt();
+		SettingsPopUp();
+		Button<LevelRateUsListener>("RateUs(Clone)/btn_Later").BtnOnClick();
+		Assert.Equal(GameManager.GameState.MAINMENU, GameManager.Instance.GetCurrentGameState());
+
+		GameManager.Instance.ChangeState(GameManager.GameState.LEVELSETTINGS);
+		Frame();
+		Button<LevelSettingsListener>("LevelSettings(Clone)/btn_Cancel").BtnOnClick();
+		Frame();
+		Assert.Equal(GameManager.GameState.MAINMENU, GameManager.Instance.GetCurrentGameState());
+		Assert.Null(GameObject.FindWithTag("RateUs"));
+	}
+
+	[Fact]
+	public void NeverRateIsRememberedAfterARestart()
+	{
+		RatePrompt();
+		Button<LevelRateUsListener>("RateUs(Clone)/btn_Never").BtnOnClick();
+		Frame();
+		Variables.neverRateUs = false;
+		UserPrefs.Load();
+		ReturnTwiceFromPause();
+		Assert.Equal(GameManager.GameState.MAINMENU, GameManager.Instance.GetCurrentGameState());
+		Assert.Null(GameObject.FindWithTag("RateUs"));
+	}
+
+	[Fact]
+	public void RatePromptComesOnEverySecondReturnFromPauseUntilThePlayerRates()
+	{
+		RatePrompt();
+		Assert.Equal(GameManager.GameState.RATEUS, GameManager.Instance.GetCurrentGameState());
 		Assert.True(Backdrop);
 
 		Button<LevelRateUsListener>("RateUs(Clone)/Star4").BtnOnClick();
@@ -231,7 +296,7 @@ public class MenuTests : GameTest
 		Assert.False(rate.transform.Find("EmptyStars/Image1").gameObject.activeSelf);
 		Run(0.6f);
 		Assert.True(Printed("url opened: market://details?id=com.brilaro.pet.dog"));
-		Assert.True(UserPrefs.isRatesUS);
+		Assert.Equal(1, PlayerPrefs.GetInt("isRatesUS"));
 		Assert.Null(GameObject.FindWithTag("RateUs"));
 		Assert.Equal(GameManager.GameState.LEVELCOMPLETE, GameManager.Instance.GetCurrentGameState());
 		Assert.True(Printed("shown: uGUIMenus/LevelComplete"));
