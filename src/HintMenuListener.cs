@@ -62,11 +62,12 @@ public class HintMenuListener : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// This destroys the whole popup by its tag, not just this button, and then frees the assets it
-	/// used.
+	/// This destroys the whole popup by its tag, not just this button, frees the assets it used and
+	/// returns the game to the state the popup was opened from.
 	/// </summary>
 	void Close(){
 		Destroy(GameObject.FindWithTag("BuyMoreHint"));
 		Resources.UnloadUnusedAssets();
+		SingeltonBase<GameManager>.Instance.ChangeState(SingeltonBase<GameManager>.Instance.GetPreviousGameState());
 	}
 }

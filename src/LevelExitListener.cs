@@ -62,8 +62,8 @@ public class LevelExitListener : MonoBehaviour {
 		//for reseting the game
 		else if(this.name.Equals("btn_Restart")){
 
-            //Playing Button click sound
-            SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND);
+            //Playing Button click sound and Changing the Game State to playing
+            SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.GAMEPLAY);
 
 			//resume the game
 			manager.GetComponent<PauseResume>().resumeGame();

@@ -208,6 +208,7 @@ public class HouseTests : GameTest
 		Assert.Equal(new[] { 3, 3 }, new[] { UserPrefs.hints, UserPrefs.totalGems });
 		Assert.Equal("3", Get<Text>("lbl_HintCount").text);
 		Assert.Null(GameObject.FindWithTag("BuyMoreHint"));
+		Assert.Equal(GameManager.GameState.GAMEPLAY, GameManager.Instance.GetCurrentGameState());
 	}
 
 	[Fact]
@@ -228,6 +229,7 @@ public class HouseTests : GameTest
 		Assert.Equal("Cat Sim_01", Engine.loadedScene);
 		Assert.False(music.mute || Variables.isPaused);
 		Assert.True(Variables.canJump);
+		Assert.Equal(GameManager.GameState.GAMEPLAY, GameManager.Instance.GetCurrentGameState());
 
 		Level();
 		Engine.RegisterScene("MenuScene", Host.BuildMenuScene);
