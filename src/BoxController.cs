@@ -22,6 +22,12 @@ public class BoxController : MonoBehaviour {
             SingletonForScripts<ScoreEventManager>.Instance.hiddenCatEvent();
         }
     }
+
+    void OnCollisionEnter(Collision obj) {
+        if (shouldCollide && obj.gameObject.CompareTag("Floor")) {
+            SingeltonBase<SoundManager>.Instance.playNonLivingSound(1);
+        }
+    }
     
 
 

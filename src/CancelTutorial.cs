@@ -5,8 +5,7 @@ public class CancelTutorial : MonoBehaviour {
 	GameObject questPanel;
 
 	/// <summary>
-	/// setQuestPanel must be called before this click, or questPanel is null and the callout call
-	/// throws.
+	/// The quest panel's callout shows only when setQuestPanel handed one in.
 	/// </summary>
 	void OnClick ()
 	{
@@ -14,7 +13,8 @@ public class CancelTutorial : MonoBehaviour {
 		GameObject.FindWithTag ("DayNightManager").GetComponent<DayNightController> ().EnableNightEffect ();
 		GameObject tutorialPanel = GameObject.FindWithTag ("Tutorial");
 		tutorialPanel.GetComponent<PauseResume> ().resumeGame ();
-		questPanel.GetComponent<QuestPanelCalloutController> ().showCallout ();
+		if (questPanel != null)
+			questPanel.GetComponent<QuestPanelCalloutController> ().showCallout ();
 		Destroy (tutorialPanel);
 	}
 

@@ -55,9 +55,8 @@ public class KittenController : NPCAnimal {
 		if(obj.CompareTag("Player")) {
             Variables.isKittenArea = true;
 			Vector3 kittenTemp = obj.transform.position;
-			// Keeps the player's height but replaces x and z with 0, so the kitten faces toward
-			// the world x/z origin.
-			kittenTemp.Set(0, kittenTemp.y, 0);
+			// Faces the player, keeping the kitten's own height.
+			kittenTemp.Set(kittenTemp.x, animalTransform.position.y, kittenTemp.z);
 			animalTransform.LookAt(kittenTemp);
             // Meows on about 1 in 5 entries.
             if (Random.Range(0, 5) == 0 && UserPrefs.isSound) GetComponent<AudioSource>().Play();

@@ -44,10 +44,9 @@ public class MouseController : MovableObjectClass {
 		if(isOut || UserPrefs.currentEpisode == 2) {
 			move(0.8f);
 
-			// Reaching the final waypoint counts as an escape, yet stopMouseRun still fires the
-			// catch event before loseRatEvent.
+			// Reaching the final waypoint counts as an escape: the chase ends and the rat is lost.
 			if (wayPointIndex == wayPointCount - 1) {
-				stopMouseRun();
+				Variables.mouseChaseStarted = false;
 				resetMouse();
                 SingletonForScripts<ScoreEventManager>.Instance.loseRatEvent();
 			}

@@ -27,8 +27,10 @@ public class TVController : MonoBehaviour {
         if( !isBroken ) {
             if( obj.gameObject.CompareTag( "Floor" ) ) {
                 isBroken = true;
-                // Stops the object tagged TVAudio, not this TV's own child source.
-                GameObject.FindWithTag( "TVAudio" ).GetComponent<AudioSource>().Stop();
+                // Stops this TV's own child source, when it has one.
+                if( tvAudioSource ) {
+                    tvAudioSource.Stop();
+                }
                 GetComponent<MeshRenderer>().material = (Material) Resources.Load("Materials/TVBroken");
 
                 // The break is latched even outside the challenge, so a later drop during step 2

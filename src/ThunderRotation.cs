@@ -38,8 +38,8 @@ public class ThunderRotation : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// true plays thunder at once and then every 4 s. false calls CancelInvoke(), which also stops
-	/// changeRotation, so repositioning stops as well.
+	/// true plays thunder at once and then every 4 s. false stops the thunder; the lightning keeps
+	/// following LightningPos.
 	/// </summary>
 	public void setIsThunderActive(bool dec) {
 		isThunderActive = dec;
@@ -47,7 +47,7 @@ public class ThunderRotation : MonoBehaviour {
 			InvokeRepeating("playThunderSound",0.0f,4.0f);
 			isInvoking = true;
 		} else {
-			CancelInvoke ();
+			CancelInvoke ("playThunderSound");
 			isInvoking = false;
 		}
 	}

@@ -116,6 +116,7 @@ public class TutorialScript : MonoBehaviour {
 	void SetCG()
 	{
 		int level = currTutLevel;
+		animateCG = level < levels.Length ? gameObject.transform.parent.FindChild(levels[level]).GetComponent<CanvasGroup>() : null;
 	}
 	
 	/// <summary>
@@ -138,6 +139,8 @@ public class TutorialScript : MonoBehaviour {
 				decrease = true;
 				currBlink++;
 			}
+			if (animateCG != null)
+				animateCG.alpha = alpha;
 		}
 		else
 		{

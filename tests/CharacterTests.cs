@@ -122,8 +122,10 @@ public class CharacterTests : GameTest
 		GameObject kitten = Make("Kitten", "Kitten", typeof(Animator), typeof(AudioSource), typeof(KittenController));
 		Child(kitten, "Canvas", "Untagged", typeof(UnityEngine.CanvasGroup));
 		Frame();
+		pet.transform.position = new Vector3(3, 1, 0);
 		Enter(kitten, pet);
 		Frame();
+		Assert.Equal(new Vector3(1, 0, 0), kitten.transform.forward);
 		Assert.Equal(5, Variables.areaID);
 		Assert.Equal("Hit two balls for the kitten.", Get<UnityEngine.UI.Text>("lbl_QuestDescription").text);
 		Exit(kitten, pet);
@@ -179,6 +181,8 @@ public class CharacterTests : GameTest
 		rat.GetComponent<MouseController>().startMouseRun();
 		Run(1.5f);
 		Assert.Contains("MOUSE WON", Banner);
+		Assert.Equal(0, UserPrefs.totalScore);
+		Assert.False(Printed("RatDeathEffect"));
 		Assert.Equal(home, rat.transform.position);
 		Assert.False(rat.GetComponent<Animator>().enabled);
 	}

@@ -134,6 +134,38 @@ public class HouseTests : GameTest
 		Assert.True(Printed("sound: ball"));
 	}
 
+	[Fact]
+	public void BoxSoundsOnTheFloorOnceItHasSettled()
+	{
+		Host.BuildSoundManager();
+		GameObject floor = Make("Floor", "Floor");
+		GameObject box = Make("Box", "Untagged", typeof(Rigidbody), typeof(BoxController));
+		Frame();
+		Hit(box, floor);
+		Assert.False(Printed("sound: box"));
+		Run(2.1f);
+		Hit(box, floor);
+		Assert.True(Printed("sound: box on gamePlayEffectsSource"));
+	}
+
+	[Fact]
+	public void DroppedTvStopsOnlyItsOwnSoundAndShowsBroken()
+	{
+		GameObject floor = Make("Floor", "Floor");
+		GameObject[] tvs = new GameObject[3];
+		for (int i = 0; i < tvs.Length; i++) tvs[i] = Make("TV" + i, "Untagged", typeof(MeshRenderer));
+		AudioSource first = Child(tvs[0], "TV_Lounge_AS", "TVAudio", typeof(AudioSource)).GetComponent<AudioSource>();
+		AudioSource second = Child(tvs[1], "TV_Lounge_AS", "TVAudio", typeof(AudioSource)).GetComponent<AudioSource>();
+		foreach (GameObject tv in tvs) tv.AddComponent<TVController>();
+		first.Play();
+		second.Play();
+		Hit(tvs[1], floor);
+		Assert.True(first.isPlaying);
+		Assert.False(second.isPlaying);
+		Hit(tvs[2], floor);
+		Assert.Equal("TVBroken", tvs[2].GetComponent<MeshRenderer>().material.name);
+	}
+
 	static GameObject Coin<T>(string name)
 	{
 		GameObject coin = Make(name, "Untagged", typeof(SphereCollider), typeof(T));
@@ -275,7 +307,7 @@ public class HouseTests : GameTest
 		Level();
 		GameObject night = Child(Make("DayNight", "DayNightManager", typeof(DayNightController)), "Rain");
 		Child(night.transform.parent.gameObject, "Lightning", "Untagged", typeof(ThunderRotation));
-		Make("LightningPos", "LightningPos");
+		Make("LightningPos", "LightningPos").transform.position = new Vector3(5, 5, 5);
 		GameObject tutorial = Make("Tutorial", "Tutorial", typeof(PauseResume), typeof(TutorialController));
 		foreach (string step in new[] { "JoyStick", "Attack", "Jump", "Pause" }) Child(tutorial, step, "Untagged", typeof(CanvasGroup));
 		GameObject overlay = Child(tutorial, "Overlay", "Untagged", typeof(CanvasGroup), typeof(TutorialScript));
@@ -292,6 +324,8 @@ public class HouseTests : GameTest
 		Assert.Equal(0, tutorial.transform.Find("JoyStick").GetComponent<CanvasGroup>().alpha);
 		Assert.Equal(1, tutorial.transform.Find("Attack").GetComponent<CanvasGroup>().alpha);
 		Assert.Equal(1, PlayerPrefs.GetInt("tutorialLevel"));
+		Run(0.55f);
+		Assert.Equal(0.5f, tutorial.transform.Find("Attack").GetComponent<CanvasGroup>().alpha);
 		for (int i = 0; i < 3; i++) { Input.Tap(100, 100); Run(0.1f); }
 		Assert.Equal(1, PlayerPrefs.GetInt("tutorialDone"));
 		Assert.False(overlay.GetComponent<CanvasGroup>().blocksRaycasts);
@@ -308,5 +342,22 @@ public class HouseTests : GameTest
 		Assert.Null(GameObject.FindWithTag("Tutorial"));
 		Assert.True(panel.transform.Find("Camera").gameObject.activeSelf);
 		Assert.True(Printed("analytics: design Tutorial:Controls:Okay"));
+		Assert.Equal(new Vector3(5, 5, 5), night.transform.parent.Find("Lightning").position);
+	}
+
+	[Fact]
+	public void TutorialOkayWithoutAQuestPanelStillClosesTheTutorial()
+	{
+		Host.BuildSoundManager();
+		GameObject night = Child(Make("DayNight", "DayNightManager", typeof(DayNightController)), "Rain");
+		night.SetActive(false);
+		GameObject okay = Child(Make("Tutorial", "Tutorial", typeof(PauseResume)), "btn_Okay", "Untagged", typeof(CancelTutorial));
+		Variables.isPaused = true;
+		Frame();
+		typeof(CancelTutorial).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(okay.GetComponent<CancelTutorial>(), null);
+		Frame();
+		Assert.True(night.activeSelf);
+		Assert.False(Variables.isPaused);
+		Assert.Null(GameObject.FindWithTag("Tutorial"));
 	}
 }
