@@ -7,6 +7,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 public static class Program
@@ -69,7 +70,8 @@ public class Host
 
 	public bool Execute(string line)
 	{
-		string[] words = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+		// A run in double quotes is one word, so names with spaces can be typed.
+		string[] words = Regex.Matches(line, "(?:\"[^\"]*\"|[^\\s\"])+").Select(m => m.Value.Replace("\"", "")).ToArray();
 		if (words.Length == 0) return true;
 		try
 		{
@@ -261,7 +263,7 @@ public class Host
 	}
 
 	/// <summary>show PATH [Component.member] or show Type.member; a member of a manager is read
-	/// from its Instance.</summary>
+	/// from its Instance, of any other type from a new one.</summary>
 	void Show(string[] words)
 	{
 		GameObject go = Find(words[1]);
@@ -284,7 +286,7 @@ public class Host
 		Type type = FindType(words[1].Substring(0, dot));
 		MemberInfo m = Member(type, words[1].Substring(dot + 1));
 		bool isStatic = m is FieldInfo f ? f.IsStatic : m is PropertyInfo p ? p.GetMethod.IsStatic : ((MethodInfo)m).IsStatic;
-		object target = isStatic ? null : Read(Member(type, "Instance"), null);
+		object target = isStatic ? null : type.GetMember("Instance", members).Length > 0 ? Read(Member(type, "Instance"), null) : Activator.CreateInstance(type);
 		Print(words[1], Read(m, target));
 	}
 

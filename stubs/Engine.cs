@@ -26,6 +26,7 @@ namespace UnityEngine
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		static string pendingScene;
+		static int asyncFrame = -1; // the frame an asynchronous load was asked in, -1 for a plain one
 		static float fixedTime;
 		static int fixedSteps;
 
@@ -48,7 +49,7 @@ namespace UnityEngine
 
 		public static void LoadScene(string name)
 		{
-			pendingScene = name;
+			RequestLoad(name);
 			LoadPending();
 		}
 
@@ -111,12 +112,14 @@ namespace UnityEngine
 				else o.destroyed = true;
 			}
 			routines.RemoveAll(r => r.done);
-			LoadPending();
+			LoadPending(false);
 		}
 
-		static void LoadPending()
+		/// <summary>A plain load happens at the end of the frame that asked for it; an asynchronous
+		/// one at the start of a later frame, so the screen shown with it starts first.</summary>
+		static void LoadPending(bool frameStart = true)
 		{
-			if (pendingScene == null) return;
+			if (pendingScene == null || (asyncFrame >= 0 && (!frameStart || frameCount <= asyncFrame))) return;
 			string name = pendingScene;
 			pendingScene = null;
 			foreach (GameObject go in objects.ToArray())
@@ -126,7 +129,7 @@ namespace UnityEngine
 			if (scenes.TryGetValue(name, out Action build)) build();
 		}
 
-		internal static void RequestLoad(string name) { pendingScene = name; }
+		internal static void RequestLoad(string name, bool async = false) { pendingScene = name; asyncFrame = async ? frameCount : -1; }
 
 		static List<MonoBehaviour> Behaviours()
 		{
@@ -398,7 +401,8 @@ namespace UnityEngine
 			return value;
 		}
 
-		// Contacts, delivered by the host: both objects' scripts get the message.
+		// Contacts, delivered by the host: both objects' scripts get the message, and none when a
+		// collider involved is disabled.
 
 		/// <summary>The object's collider; one is added where it has none, a trigger on the
 		/// trigger's side.</summary>
@@ -414,6 +418,7 @@ namespace UnityEngine
 		static void Trigger(GameObject trigger, GameObject other, string message)
 		{
 			Collider a = ColliderOf(trigger, true), b = ColliderOf(other);
+			if (!a.enabled || !b.enabled) return;
 			SendAll(trigger, message, b);
 			SendAll(other, message, a);
 		}
@@ -425,7 +430,7 @@ namespace UnityEngine
 		static void Contact(GameObject a, GameObject b, string message)
 		{
 			Collider ca = ColliderOf(a), cb = ColliderOf(b);
-			if (Physics.ignored.Contains(ca.GetHashCode() ^ cb.GetHashCode())) return;
+			if (!ca.enabled || !cb.enabled || Physics.ignored.Contains(ca.GetHashCode() ^ cb.GetHashCode())) return;
 			Vector3 va = a.GetComponent<Rigidbody>() ? a.GetComponent<Rigidbody>().velocity : Vector3.zero;
 			Vector3 vb = b.GetComponent<Rigidbody>() ? b.GetComponent<Rigidbody>().velocity : Vector3.zero;
 			Vector3 relative = va - vb == Vector3.zero ? (b.transform.position - a.transform.position).normalized : va - vb;
@@ -476,7 +481,7 @@ namespace UnityEngine
 		public static string dataPath { get { return Path.Combine(Directory.GetCurrentDirectory(), "Data"); } }
 		public static void OpenURL(string url) { Engine.Report("url opened: " + url); }
 		public static void LoadLevel(string name) { Engine.RequestLoad(name); }
-		public static AsyncOperation LoadLevelAsync(string name) { Engine.RequestLoad(name); return new AsyncOperation(); }
+		public static AsyncOperation LoadLevelAsync(string name) { Engine.RequestLoad(name, true); return new AsyncOperation(); }
 	}
 
 	public static class Screen

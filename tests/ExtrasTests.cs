@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using Newtonsoft.Json.Utilities;
-using RenleRa.Json.Examples;
 using UnityEngine;
 using Xunit;
 
@@ -55,9 +54,10 @@ public class ExtrasTests : GameTest
 	[Fact]
 	public void JsonAndBsonSamplesRoundTripTheModel()
 	{
-		new JNSimpleObjectSample().Sample();
+		Host host = new Host();
+		host.Execute("show RenleRa.Json.Examples.JNSimpleObjectSample.Sample");
 		Assert.Equal("4", Engine.Output[0]);
-		new JNBsonSample().Sample();
+		host.Execute("show RenleRa.Json.Examples.JNBsonSample.Sample");
 		Assert.Equal("Simple Object", Engine.Output[2]);
 		Assert.Contains("Simple Object", System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(Engine.Output[1])));
 	}

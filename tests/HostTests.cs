@@ -46,4 +46,14 @@ public class HostTests : GameTest
 		Assert.Contains("no member nothing on Rigidbody", lines);
 		Assert.DoesNotContain(lines, line => line.StartsWith("UserPrefs.totalGems"));
 	}
+
+	[Fact]
+	public void QuotedNamesReachTheTouchJoystick()
+	{
+		Host host = new Host();
+		foreach (string line in new[] { "prefab \"Single Joystick\" #\"Single Joystick\"", "spawn Touch JoyStickInsantiate", "tick 0.1", "touch 100 50" })
+			host.Execute(line);
+		Assert.True(Printed("shown: Single Joystick"));
+		Assert.Null(UnityEngine.GameObject.Find("Single Joystick(Clone)"));
+	}
 }

@@ -89,7 +89,7 @@ public class HouseTests : GameTest
 		Enter(door, pet);
 		Assert.True(Variables.envSwitch && Shown("TriggerSensitive"));
 		Buttons.OnTriggerPress();
-		Frame();
+		Run(2f / 60);
 		Assert.Equal(2, UserPrefs.currentEpisode);
 		Assert.True(Variables.isSpawnPos2);
 		Assert.True(Printed("shown: uGUIMenus/LoadingMenu"));
@@ -190,7 +190,8 @@ public class HouseTests : GameTest
 		foreach (GameObject coin in bronze) coin.GetComponent<Coin>().hideCoin();
 		Frame();
 
-		foreach (GameObject coin in bronze) Enter(coin, pet);
+		// A collected coin is hidden with its collider off, so a second touch pays nothing.
+		foreach (GameObject coin in bronze) { coin.GetComponent<Coin>().showCoin(); Enter(coin, pet); Enter(coin, pet); }
 		Enter(gold, pet);
 		Enter(platinum, pet);
 		Enter(gem, pet);
@@ -257,7 +258,7 @@ public class HouseTests : GameTest
 
 		Variables.canJump = false;
 		GameObject.Find("LevelExit(Clone)/btn_Restart").GetComponent<LevelExitListener>().BtnOnClick();
-		Frame();
+		Run(2f / 60);
 		Assert.Equal("Cat Sim_01", Engine.loadedScene);
 		Assert.False(music.mute || Variables.isPaused);
 		Assert.True(Variables.canJump);

@@ -87,7 +87,11 @@ public class MenuTests : GameTest
 		Button<PlayerSelectionListener>("PlayerSelectionMenu(Clone)/btn_Play").BtnOnClick();
 		Frame();
 
+		GameObject loading = Prefab("uGUIMenus/LoadingMenu", "LoadingMenu", typeof(TipLoader));
+		loading.GetComponent<TipLoader>().lbl_Tip = Child(loading, "lbl_Tip", "Untagged", typeof(Text)).GetComponent<Text>();
 		Button<AreaSelectionListner>("AreaSelection(Clone)/Outdoor").BtnOnClick();
+		Frame();
+		Assert.Contains(GameObject.FindWithTag("LoadingMenu").GetComponentInChildren<Text>().text, Constants.TIPS);
 		Frame();
 		Assert.Equal("Dog Sim_Outdoor", Engine.loadedScene);
 		Assert.Equal(2, PlayerPrefs.GetInt("currentEpisode"));
