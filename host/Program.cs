@@ -286,7 +286,8 @@ public class Host
 		Type type = FindType(words[1].Substring(0, dot));
 		MemberInfo m = Member(type, words[1].Substring(dot + 1));
 		bool isStatic = m is FieldInfo f ? f.IsStatic : m is PropertyInfo p ? p.GetMethod.IsStatic : ((MethodInfo)m).IsStatic;
-		object target = isStatic ? null : type.GetMember("Instance", members).Length > 0 ? Read(Member(type, "Instance"), null) : Activator.CreateInstance(type);
+		MemberInfo instance = type.GetMember("Instance", members).FirstOrDefault();
+		object target = isStatic ? null : instance != null ? Read(instance, null) : Activator.CreateInstance(type);
 		Print(words[1], Read(m, target));
 	}
 

@@ -32,19 +32,19 @@ public class LevelRateUsListener : MonoBehaviour {
 			Variables.neverRateUs = true;
 			UserPrefs.isRatesUS = true;
 			UserPrefs.Save();
-			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, SingeltonBase<GameManager>.Instance.GetPreviousGameState());
+			ReturnToPreviousState();
 		}
 		
 		else if (this.name.Equals ("btn_Later")) {
             SingeltonBase<GAManager>.Instance.LogDesignEvent ("RateUS:Later");
 			Destroy (GameObject.FindWithTag ("RateUs"));
-			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, SingeltonBase<GameManager>.Instance.GetPreviousGameState());
+			ReturnToPreviousState();
 		}
 		
 		else if (this.name.Equals ("btn_Cancel")) {
             SingeltonBase<GAManager>.Instance.LogDesignEvent ("RateUS:Cancel");
 			Destroy (GameObject.FindWithTag ("RateUs"));
-			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, SingeltonBase<GameManager>.Instance.GetPreviousGameState());
+			ReturnToPreviousState();
 		}
 
 		else{
@@ -87,6 +87,14 @@ public class LevelRateUsListener : MonoBehaviour {
 		//freeing up the resources
 		Resources.UnloadUnusedAssets();
 
+		ReturnToPreviousState();
+	}
+
+	/// <summary>
+	/// Plays the click and returns the game to the state the pop-up was opened from, as the
+	/// settings pop-up's Close does.
+	/// </summary>
+	void ReturnToPreviousState(){
 		SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, SingeltonBase<GameManager>.Instance.GetPreviousGameState());
 	}
 
