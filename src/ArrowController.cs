@@ -175,9 +175,9 @@ public class ArrowController: MonoBehaviour {
             }
         } else {
 
-            // Throws once the last target is removed, since First() then has nothing to return.
-            targets.Remove(targets.First().Key);
-            currTarget = targets.First().Value;
+            // Once the last target is removed there is nothing left to point at.
+            targets.Remove(targets.FirstOrDefault().Key);
+            currTarget = targets.FirstOrDefault().Value;
         }
 
     }

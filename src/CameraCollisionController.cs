@@ -80,6 +80,13 @@ public class CameraCollisionController : MonoBehaviour
 				ignoreList.Add(item);
 			}
 		}
+		if(FX5 != null && FX5.Length > 0)
+		{
+			foreach (GameObject item in FX5)
+			{
+				ignoreList.Add(item);
+			}
+		}
 
 	}
 

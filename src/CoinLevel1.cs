@@ -34,9 +34,9 @@ public class CoinLevel1 : Coin
 			SingeltonBase<GAManager>.Instance.LogResourceEvent (false, "COINS",currencyValue,"CoinCollectible","CoinLevel1");
 			Variables.bronzeCoinsCollected++;
 			SingeltonBase<SoundManager>.Instance.playCollectibleSound (0);
-			// After 6 bronze pickups the manager is told to respawn bronze coins. Any reset of the
-			// counter happens in that manager.
-			if (Variables.bronzeCoinsCollected >= 6)
+			// After 5 bronze pickups, the most one spawn shows, the manager is told to respawn bronze
+			// coins. Any reset of the counter happens in that manager.
+			if (Variables.bronzeCoinsCollected >= 5)
 				GameObject.FindWithTag ("Manager").GetComponent<CollectibleSpawnManager> ().spawnBronzeCoins ();
 			showEffect ();
 			hideCoin ();

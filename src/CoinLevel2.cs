@@ -32,8 +32,8 @@ public class CoinLevel2 : Coin
 			Variables.goldCoinsCollected++;
 			SingeltonBase<GAManager>.Instance.LogResourceEvent (false, "COINS",currencyValue,"CoinCollectible","CoinLevel2");
 			SingeltonBase<SoundManager>.Instance.playCollectibleSound (1);
-			// Gold coins respawn after 4 pickups.
-			if (Variables.goldCoinsCollected >= 4)
+			// Gold coins respawn after 3 pickups, the most one spawn shows.
+			if (Variables.goldCoinsCollected >= 3)
 				GameObject.FindWithTag ("Manager").GetComponent<CollectibleSpawnManager> ().spawnGoldCoins ();
 			showEffect ();
 			hideCoin ();

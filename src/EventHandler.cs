@@ -95,6 +95,7 @@ public class EventHandler : MonoBehaviour
 		public void StopTimerOnSuccess ()
 		{
 				Variables.questSuccessful = true;
+				snapshotTaken = false;
 				CancelInvoke ();
 				// Reward tables are indexed [area][challenge]; both indexes must be in range or
 				// this throws.
@@ -138,7 +139,7 @@ public class EventHandler : MonoBehaviour
 		{
 				// One thumbnail per quest, taken once the remaining time drops below half; for
 				// example, with a total of 90 seconds it is taken at 44. snapshotTaken is cleared
-				// on timeout.
+				// when the quest ends, by timeout or success.
 				if(UserPrefs.canRecord && challengeTimer < (challengeTimerTotal / 2) && !snapshotTaken)
 				{
 					snapshotTaken = true;

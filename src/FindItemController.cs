@@ -6,10 +6,12 @@ public class FindItemController : MonoBehaviour {
 
     void Awake() {
 
-        // Every other name keeps the default 0 too, so only the first branch in OnTriggerEnter can
-        // match.
+        // The item's name is its objective ID: 13 is the kitten's toy, 17 the item of challenge 2.
+        // Every other name keeps the default 0.
         if (gameObject.name.Equals("13")) {
             itemID = 0;
+        } else if (gameObject.name.Equals("17")) {
+            itemID = 1;
         }
     }
 

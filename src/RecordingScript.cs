@@ -23,6 +23,10 @@ public class RecordingScript : MonoBehaviour {
 			Everyplay.ReadyForRecording += OnReadyForRecording;
 			Everyplay.SetMaxRecordingMinutesLength(15); //1-15 minutes. Any other value not specified here will fall back to default Everyplay duration.	
 	}
+
+	void OnDestroy () {
+			Everyplay.ReadyForRecording -= OnReadyForRecording;
+	}
 	
     /// <summary>
     /// The first press starts recording once ready; presses before then do nothing. The second

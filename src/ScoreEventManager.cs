@@ -52,6 +52,8 @@ public class ScoreEventManager : SingletonForScripts<ScoreEventManager>
 		// in that path is missing.
 		eventCanvasGroup = GameObject.FindWithTag("Hud").transform.FindChild("TopCenter").FindChild("bg_Event").GetComponent<CanvasGroup>();
 		eventCanvasGroup.alpha = 1.0f;
+		// A new banner drops the earlier banner's pending hide, so it stays its own full time.
+		CancelInvoke ("hideEventPanel");
 	}
 
 	public void HideScore ()
@@ -78,8 +80,8 @@ public class ScoreEventManager : SingletonForScripts<ScoreEventManager>
 				// enabled or the tags show as plain text.
 				GameObject.FindWithTag ("lbl_EventDescription").GetComponent<Text> ().text = "<size=60><color=yellow>!DOG</color> <color=blue>SCHOLAR!</color></size>";
 				// Invoke finds the method by its string name, so renaming hideEventPanel silently
-				// stops the hide. Each banner schedules its own hide, and an earlier one still
-				// fires: banners at 0 s and 3 s both disappear at 4 s.
+				// stops the hide. Each banner schedules its own hide and cancels the earlier one:
+				// banners at 0 s and 3 s both stay until 7 s.
 				Invoke ("hideEventPanel", eventPanelTime);
 			}
 		}

@@ -35,10 +35,11 @@ public class ScreenShot : MonoBehaviour {
 		yield return 0;
 		
 		byte[] bytes = texture.EncodeToPNG();
+		// The texture is created per shot, so it is destroyed to release its memory, before a
+		// failed write can stop the coroutine.
+		DestroyObject(texture);
 		System.IO.Directory.CreateDirectory(Application.dataPath + "/Desktop");
 		System.IO.File.WriteAllBytes(Application.dataPath + "/Desktop/testscreen-" + count + ".png", bytes);
 		count ++;
-		// The texture is created per shot, so it is destroyed to release its memory.
-		DestroyObject(texture);
 	}
 }

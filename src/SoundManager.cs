@@ -436,5 +436,7 @@ public class SoundManager: SingeltonBase<SoundManager>
 	public  void stopRainSound()
 	{
 		rainthunderSoundSource.GetComponent<AudioSource>().Stop();
+		// The music comes back to full volume once the rain ends.
+		GetComponent<AudioSource>().volume = 1.0f;
 	}
 }

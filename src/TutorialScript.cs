@@ -54,10 +54,15 @@ public class TutorialScript : MonoBehaviour {
 		}
 		else
 		{
-			// Once the tutorial is done, only the first step is hidden here. The others keep their
-			// scene alpha.
-			GameObject level = gameObject.transform.parent.FindChild(levels[0]).gameObject;
-			level.GetComponent<CanvasGroup>().alpha = 0;
+			// Once the tutorial is done, every step and the overlay are hidden here, and the
+			// overlay stops blocking raycasts so taps reach the game.
+			for (int i = 0; i < levels.Length; i++)
+			{
+				GameObject level = gameObject.transform.parent.FindChild(levels[i]).gameObject;
+				level.GetComponent<CanvasGroup>().alpha = 0;
+			}
+			gameObject.GetComponent<CanvasGroup>().alpha = 0;
+			gameObject.GetComponent<CanvasGroup>().blocksRaycasts = false;
 		}
 	}
 	

@@ -134,13 +134,21 @@ public class CharacterTests : GameTest
 
 		StartQuest(5, 0);
 		GameObject floor = Make("Floor", "Floor");
+		GameObject[] balls = new GameObject[2];
 		for (int i = 0; i < 2; i++)
 		{
-			GameObject ball = Make("12", "Untagged", typeof(Rigidbody), typeof(BallController));
+			balls[i] = Make("12", "Untagged", typeof(Rigidbody), typeof(BallController));
+			balls[i].transform.position = new Vector3(i + 1, 0, 0);
+		}
+		// With a hint on, the arrow steps from one ball to the next; the last ball leaves none.
+		manager.GetComponent<EventHandler>().OnHintClick();
+		foreach (GameObject ball in balls)
+		{
 			ball.GetComponent<Rigidbody>().velocity = Vector3.forward;
 			Hit(ball, floor);
 			Hit(ball, floor);
 		}
+		Assert.Empty(Engine.Errors);
 		AssertCompleted(5, 0);
 	}
 

@@ -180,26 +180,31 @@ public class HouseTests : GameTest
 		Level();
 		GameObject[] bronze = new GameObject[6];
 		for (int i = 0; i < bronze.Length; i++) bronze[i] = Coin<CoinLevel1>("Bronze" + i);
-		GameObject gold = Coin<CoinLevel2>("Gold"), platinum = Coin<CoinLevel3>("Platinum");
+		GameObject gold = Coin<CoinLevel2>("Gold");
+		GameObject[] platinum = new GameObject[6];
+		for (int i = 0; i < platinum.Length; i++) platinum[i] = Coin<CoinLevel3>("Platinum" + i);
 		GameObject gem = Make("Gem", "Untagged", typeof(SphereCollider), typeof(MeshRenderer), typeof(Gem));
 		CollectibleSpawnManager spawner = manager.AddComponent<CollectibleSpawnManager>();
 		spawner.coinsBronze = bronze;
 		spawner.coinsGold = new[] { gold };
-		spawner.coinsPlatinum = new[] { platinum };
+		spawner.coinsPlatinum = platinum;
 		spawner.gems = new[] { gem };
 		foreach (GameObject coin in bronze) coin.GetComponent<Coin>().hideCoin();
 		Frame();
+		foreach (GameObject coin in platinum) coin.GetComponent<Coin>().hideCoin();
 
 		// A collected coin is hidden with its collider off, so a second touch pays nothing.
 		foreach (GameObject coin in bronze) { coin.GetComponent<Coin>().showCoin(); Enter(coin, pet); Enter(coin, pet); }
 		Enter(gold, pet);
-		Enter(platinum, pet);
+		// A spawn shows two platinum coins at most; collecting both brings platinum coins back.
+		for (int i = 0; i < 2; i++) { platinum[i].GetComponent<Coin>().showCoin(); Enter(platinum[i], pet); }
+		Assert.Contains(platinum, coin => coin.GetComponent<SphereCollider>().enabled);
 		Enter(gem, pet);
-		Assert.Equal(6 * 10 + 15 + 30, UserPrefs.totalCoins);
+		Assert.Equal(6 * 10 + 15 + 2 * 30, UserPrefs.totalCoins);
 		Assert.Equal(1, UserPrefs.totalGems);
-		Assert.Equal("105", Get<Text>("lbl_CoinsHUD").text);
+		Assert.Equal("135", Get<Text>("lbl_CoinsHUD").text);
 		Assert.Equal("1", Get<Text>("lbl_GemsHUD").text);
-		Assert.Equal(105, PlayerPrefs.GetInt("totalCoins"));
+		Assert.Equal(135, PlayerPrefs.GetInt("totalCoins"));
 		Assert.True(Printed("sound: coin1") && Printed("sound: coin2") && Printed("sound: coin3") && Printed("sound: gem"));
 		Assert.False(gold.GetComponent<SphereCollider>().enabled || gold.transform.Find("pPlane1").GetComponent<MeshRenderer>().enabled);
 		Assert.False(gem.GetComponent<MeshRenderer>().enabled);
@@ -344,6 +349,18 @@ public class HouseTests : GameTest
 		Assert.True(panel.transform.Find("Camera").gameObject.activeSelf);
 		Assert.True(Printed("analytics: design Tutorial:Controls:Okay"));
 		Assert.Equal(new Vector3(5, 5, 5), night.transform.parent.Find("Lightning").position);
+	}
+
+	[Fact]
+	public void DoneTutorialLeavesTheGameUncoveredAtTheNextStart()
+	{
+		PlayerPrefs.SetInt("tutorialDone", 1);
+		GameObject tutorial = Make("Tutorial", "Tutorial");
+		foreach (string step in new[] { "JoyStick", "Attack", "Jump", "Pause" }) Child(tutorial, step, "Untagged", typeof(CanvasGroup));
+		GameObject overlay = Child(tutorial, "Overlay", "Untagged", typeof(CanvasGroup), typeof(TutorialScript));
+		Frame();
+		Assert.All(tutorial.GetComponentsInChildren<CanvasGroup>(), group => Assert.Equal(0, group.alpha));
+		Assert.False(overlay.GetComponent<CanvasGroup>().blocksRaycasts);
 	}
 
 	[Fact]

@@ -44,6 +44,16 @@ public class SlipTests : GameTest
 	}
 
 	[Fact]
+	public void FoundItemCompletesItsQuest()
+	{
+		Level();
+		GameObject item = Make("17", "Untagged", typeof(BoxCollider), typeof(FindItemController));
+		StartQuest(1, 3);
+		Enter(item, pet);
+		AssertCompleted(1, 3);
+	}
+
+	[Fact]
 	public void CoffeeJarCompletesItsQuest()
 	{
 		Level();
