@@ -6,7 +6,8 @@ public class BoxController : MonoBehaviour {
     private bool shouldCollide;
 
     /// <summary>
-    /// shouldCollide becomes true 2 seconds after spawn.
+    /// shouldCollide becomes true 2 seconds after spawn; until then neither the hidden-cat event
+    /// nor the floor sound happens.
     /// </summary>
     private void Awake() {
         shouldCollide = false;
@@ -18,7 +19,7 @@ public class BoxController : MonoBehaviour {
     }
 
     void OnTriggerExit(Collider obj) {
-        if (obj.CompareTag("Player")) {
+        if (shouldCollide && obj.CompareTag("Player")) {
             SingletonForScripts<ScoreEventManager>.Instance.hiddenCatEvent();
         }
     }

@@ -216,9 +216,9 @@ public class Cat7Controller : Player
             if(Mathf.Abs(UtilityFunctions.eulerAnglesBetween(playerTransform.rotation, obj.transform.rotation).y) < 50.0f)
             {
                 isBusy = true;
-                // The yaw is snapped to the painting so the cat faces it flat. The x and z passed
-                // here are quaternion components, not angles.
-                playerTransform.rotation = Quaternion.Euler(playerTransform.rotation.x, obj.transform.localEulerAngles.y, playerTransform.rotation.z);
+                // The yaw is snapped to the painting so the cat faces it flat. The cat keeps its
+                // own pitch and roll.
+                playerTransform.rotation = Quaternion.Euler(playerTransform.eulerAngles.x, obj.transform.localEulerAngles.y, playerTransform.eulerAngles.z);
                 // Both hand bones must exist at these exact paths and carry a ClawController, or
                 // the scratch setup throws.
                 playerTransform.FindChild(leftHand).GetComponent<ClawController>().accessScratchEffect = true;

@@ -216,9 +216,8 @@ public class Cat8Controller : Player
             if(Mathf.Abs(UtilityFunctions.eulerAnglesBetween(playerTransform.rotation, obj.transform.rotation).y) < 50.0f)
             {
                 isBusy = true;
-                // The x and z passed here are quaternion components reused as Euler angles, while
-                // y takes the painting's local yaw.
-                playerTransform.rotation = Quaternion.Euler(playerTransform.rotation.x, obj.transform.localEulerAngles.y, playerTransform.rotation.z);
+                // The cat keeps its own pitch and roll, while y takes the painting's local yaw.
+                playerTransform.rotation = Quaternion.Euler(playerTransform.eulerAngles.x, obj.transform.localEulerAngles.y, playerTransform.eulerAngles.z);
                 // The hand bone paths must resolve to objects with a ClawController.
                 playerTransform.FindChild(leftHand).GetComponent<ClawController>().accessScratchEffect = true;
                 playerTransform.FindChild(rightHand).GetComponent<ClawController>().accessScratchEffect = true;

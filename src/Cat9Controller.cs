@@ -181,9 +181,9 @@ public class Cat9Controller : Player
 			if (Mathf.Abs (UtilityFunctions.eulerAnglesBetween (playerTransform.rotation, obj.transform.rotation).y) < 50f)
 			{
 				isBusy = true;
-				// Only the yaw is copied from the painting; the x and z arguments are raw
-				// quaternion parts, not angles.
-				playerTransform.rotation = Quaternion.Euler (playerTransform.rotation.x, obj.transform.localEulerAngles.y, playerTransform.rotation.z);
+				// Only the yaw is copied from the painting; the cat keeps its own pitch and
+				// roll.
+				playerTransform.rotation = Quaternion.Euler (playerTransform.eulerAngles.x, obj.transform.localEulerAngles.y, playerTransform.eulerAngles.z);
 				playerTransform.FindChild (leftHand).GetComponent<ClawController> ().accessScratchEffect = true;
 				playerTransform.FindChild (rightHand).GetComponent<ClawController> ().accessScratchEffect = true;
 				StartCoroutine (hangFromPainting ());

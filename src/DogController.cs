@@ -226,9 +226,9 @@ public class DogController : NPCAnimal {
 	}
 
 	private void OnTriggerExit(Collider obj) {
-        // Any object leaving the trigger closes the quest panel, not only the player.
+        // Only the player leaving the trigger closes the quest panel.
         GameObject questPickPanel = GameObject.FindWithTag("QuestPickPanel");
-        if (questPickPanel != null) {
+        if (questPickPanel != null && obj.CompareTag("Player")) {
             Destroy(questPickPanel);
         }
 

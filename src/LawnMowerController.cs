@@ -66,8 +66,7 @@ public class LawnMowerController: MovableObjectClass {
             if (UserPrefs.isSound) {
                 lawnMowerAudioSource.PlayOneShot(lawnMowerStart);
             }
-            // This fires even if stopLawnMower runs first, so the loop sound can start on a
-            // stopped mower.
+            // stopLawnMower cancels this, so the loop sound never starts on a stopped mower.
             Invoke("changeLawnMowerSound", 10f);
 
 
@@ -82,6 +81,8 @@ public class LawnMowerController: MovableObjectClass {
 
     public void stopLawnMower() {
         isOn = false;
+        CancelInvoke("changeLawnMowerSound");
+        lawnMowerAudioSource.Stop();
     }
 
 }

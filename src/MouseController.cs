@@ -44,8 +44,9 @@ public class MouseController : MovableObjectClass {
 		if(isOut || UserPrefs.currentEpisode == 2) {
 			move(0.8f);
 
-			// Reaching the final waypoint counts as an escape: the chase ends and the rat is lost.
-			if (wayPointIndex == wayPointCount - 1) {
+			// Reaching the final waypoint (within the 0.6 that Awake accepts) counts as an escape:
+			// the chase ends and the rat is lost.
+			if (wayPointIndex == wayPointCount - 1 && Vector3.Distance(objectTransform.position, mouseWayPoints[wayPointIndex].transform.position) < 0.6f) {
 				Variables.mouseChaseStarted = false;
 				resetMouse();
                 SingletonForScripts<ScoreEventManager>.Instance.loseRatEvent();
@@ -71,6 +72,8 @@ public class MouseController : MovableObjectClass {
         Variables.mouseChaseStarted = false;
         isOut = false;
         SingletonForScripts<ScoreEventManager>.Instance.catchRatEvent();
+		// The push needs a body that physics moves; resetMouse makes it kinematic again.
+		mouseRigidBody.isKinematic = false;
 		GetComponent<Rigidbody>().AddForce(GameObject.FindWithTag("Player").transform.forward * 30f);
         dissolveMouse(4f);
 		
@@ -107,6 +110,10 @@ public class MouseController : MovableObjectClass {
     }
 
     public void startMouseRun() {
+        // A new run drops the reset still pending from the last catch, and the body that catch
+        // pushed is kinematic again, as resetMouse would leave it.
+        CancelInvoke("resetMouse");
+        mouseRigidBody.isKinematic = true;
         mouseAnim.enabled = true;
         mouseMesh.enabled = true;
         gameObject.GetComponent<BoxCollider>().enabled = true;

@@ -83,8 +83,8 @@ public class Player : Animal
 			// Backward input maps y from -1..-0.1 onto 0..0.4, keeping the backward blend in the
 			// low part of the DirectionY range.
 			animalAnim.SetFloat("DirectionY", UtilityFunctions.scale(-1, -0.1f, 0, 0.4f, playerJoyStick.position.y));
-            // Uses transform.forward with a positive magnitude, so this line also moves the body
-            // forward, at moveBackwardSpeed.
+            // moveBackwardSpeed is negative (each cat passes a negative backSpeed), so this moves
+            // the body backward along transform.forward.
             playerRigidBody.MovePosition(playerTransform.position + transform.forward * Time.deltaTime * moveBackwardSpeed * Mathf.Abs(playerJoyStick.position.y));
 		}
 

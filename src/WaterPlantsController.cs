@@ -60,7 +60,8 @@ public class WaterPlantsController : MonoBehaviour
             waterEffect.SetActive(true);
          
         }
-        // Effect stays on for 8 seconds; each call schedules another stop.
+        // Effect stays on for 8 seconds; each call drops the earlier stop and schedules its own.
+        CancelInvoke("StopWaterEffect");
         Invoke("StopWaterEffect", 8.0f);
        
         // Serves both step 0 of challenge 4 and step 1 of challenge 7.

@@ -184,10 +184,11 @@ public class CharacterTests : GameTest
 		GameObject rat = Rat();
 		rat.GetComponent<MouseController>().mouseWayPoints[0].transform.position = new Vector3(0.5f, 0, 0);
 		rat.GetComponent<MouseController>().mouseWayPoints[1].transform.position = new Vector3(1, 0, 0);
+		rat.GetComponent<MouseController>().mouseWayPoints[2].transform.position = new Vector3(2, 0, 0);
 		Frame();
 		Vector3 home = rat.transform.position;
 		rat.GetComponent<MouseController>().startMouseRun();
-		Run(1.5f);
+		Run(3);
 		Assert.Contains("MOUSE WON", Banner);
 		Assert.Equal(0, UserPrefs.totalScore);
 		Assert.False(Printed("RatDeathEffect"));

@@ -364,6 +364,26 @@ public class HouseTests : GameTest
 	}
 
 	[Fact]
+	public void StoppedLawnMowerFallsSilent()
+	{
+		Level();
+		GameObject mower = Make("LawnMower", "LawnMower");
+		mower.SetActive(false);
+		AudioSource engine = mower.AddComponent<AudioSource>();
+		mower.AddComponent<LawnMowerController>().lawnMowerWayPoints = new[] { Make("MowerPoint") };
+		mower.GetComponent<LawnMowerController>().lawnMowerWayPoints[0].transform.position = new Vector3(0, 0, 20);
+		mower.SetActive(true);
+		Frame();
+		Enter(mower, pet);
+		Buttons.OnTriggerPress();
+		Run(3);
+		Assert.True(mower.transform.position.z > 1);
+		mower.GetComponent<LawnMowerController>().stopLawnMower();
+		Run(8);
+		Assert.False(engine.isPlaying);
+	}
+
+	[Fact]
 	public void TutorialOkayWithoutAQuestPanelStillClosesTheTutorial()
 	{
 		Host.BuildSoundManager();
