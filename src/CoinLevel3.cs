@@ -34,7 +34,8 @@ public class CoinLevel3 : Coin
 			Variables.platinumCoinsCollected++;
 			SingeltonBase<SoundManager>.Instance.playCollectibleSound (2);
 			SingeltonBase<GAManager>.Instance.LogResourceEvent (false, "COINS",currencyValue,"CoinCollectible","CoinLevel3");
-			// Platinum coins respawn after 2 pickups, the most one spawn shows and the fewest of any coin.
+			// Platinum coins respawn after 2 pickups, the most one spawn shows, the fewest of any
+			// coin.
 			if (Variables.platinumCoinsCollected >= 2)
 				GameObject.FindWithTag ("Manager").GetComponent<CollectibleSpawnManager> ().spawnPlatinumCoins ();
 			showEffect ();

@@ -81,7 +81,7 @@ public class ScoreEventManager : SingletonForScripts<ScoreEventManager>
 				GameObject.FindWithTag ("lbl_EventDescription").GetComponent<Text> ().text = "<size=60><color=yellow>!DOG</color> <color=blue>SCHOLAR!</color></size>";
 				// Invoke finds the method by its string name, so renaming hideEventPanel silently
 				// stops the hide. Each banner schedules its own hide and cancels the earlier one:
-				// banners at 0 s and 3 s both stay until 7 s.
+				// after banners at 0 s and 3 s, the panel stays up until 7 s.
 				Invoke ("hideEventPanel", eventPanelTime);
 			}
 		}
