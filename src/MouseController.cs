@@ -44,9 +44,9 @@ public class MouseController : MovableObjectClass {
 		if(isOut || UserPrefs.currentEpisode == 2) {
 			move(0.8f);
 
-			// Reaching the final waypoint (within the 0.6 that Awake accepts) counts as an escape:
+			// Reaching the final waypoint (within the distance Awake accepts) counts as an escape:
 			// the chase ends and the rat is lost.
-			if (wayPointIndex == wayPointCount - 1 && Vector3.Distance(objectTransform.position, mouseWayPoints[wayPointIndex].transform.position) < 0.6f) {
+			if (wayPointIndex == wayPointCount - 1 && Vector3.Distance(objectTransform.position, mouseWayPoints[wayPointIndex].transform.position) < acceptWayPointDistance) {
 				Variables.mouseChaseStarted = false;
 				resetMouse();
                 SingletonForScripts<ScoreEventManager>.Instance.loseRatEvent();

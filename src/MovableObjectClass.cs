@@ -9,7 +9,7 @@ public class MovableObjectClass: MonoBehaviour {
     protected Transform objectTransform;                                                //Movable object's transform
     protected int wayPointIndex;                                                        //Waypoint start index
     protected int wayPointCount;                                                        //Total no. Waypoints
-    float acceptWayPointDistance;                                                       //Acceptable distance between next waypoint and Objects
+    protected float acceptWayPointDistance;                                                       //Acceptable distance between next waypoint and Objects
 
     public void initializeParameters(Transform objTra, float acceptableDistance, GameObject[] wayPointsArray) {
         objectTransform = objTra;

@@ -15,15 +15,6 @@ public class CharacterTests : GameTest
 		return path;
 	}
 
-	/// <summary>An object whose fields are set before it wakes, as a scene's are.</summary>
-	static GameObject Inactive(string name, string tag, params System.Type[] components)
-	{
-		GameObject go = Make(name, tag);
-		go.SetActive(false);
-		foreach (System.Type t in components) go.AddComponent(t);
-		return go;
-	}
-
 	[Fact]
 	public void PeopleReactToThePet()
 	{

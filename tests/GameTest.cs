@@ -42,6 +42,15 @@ public abstract class GameTest
 		return go;
 	}
 
+	/// <summary>An object whose fields are set before it wakes, as a scene's are.</summary>
+	protected static GameObject Inactive(string name, string tag, params Type[] components)
+	{
+		GameObject go = Make(name, tag);
+		go.SetActive(false);
+		foreach (Type t in components) go.AddComponent(t);
+		return go;
+	}
+
 	/// <summary>A child at the given path below the parent, made with the objects on the way.</summary>
 	protected static GameObject Child(GameObject parent, string path, string tag = "Untagged", params Type[] components)
 	{
@@ -171,10 +180,7 @@ public abstract class GameTest
 	/// <summary>A rat in its hole, with three waypoints to run along.</summary>
 	protected static GameObject Rat()
 	{
-		GameObject rat = Make("Rat", "Rat");
-		rat.SetActive(false);
-		foreach (System.Type t in new[] { typeof(BoxCollider), typeof(Rigidbody), typeof(Animator), typeof(AudioSource), typeof(MouseController) })
-			rat.AddComponent(t);
+		GameObject rat = Inactive("Rat", "Rat", typeof(BoxCollider), typeof(Rigidbody), typeof(Animator), typeof(AudioSource), typeof(MouseController));
 		Child(rat, "Rat_", "Untagged", typeof(SkinnedMeshRenderer));
 		GameObject[] path = { Make("RatPoint1"), Make("RatPoint2"), Make("RatPoint3") };
 		for (int i = 0; i < path.Length; i++) path[i].transform.position = new Vector3(5 * (i + 1), 0, 0);

@@ -367,20 +367,19 @@ public class HouseTests : GameTest
 	public void StoppedLawnMowerFallsSilent()
 	{
 		Level();
-		GameObject mower = Make("LawnMower", "LawnMower");
-		mower.SetActive(false);
-		AudioSource engine = mower.AddComponent<AudioSource>();
-		mower.AddComponent<LawnMowerController>().lawnMowerWayPoints = new[] { Make("MowerPoint") };
-		mower.GetComponent<LawnMowerController>().lawnMowerWayPoints[0].transform.position = new Vector3(0, 0, 20);
+		GameObject mower = Inactive("LawnMower", "LawnMower", typeof(AudioSource), typeof(LawnMowerController));
+		LawnMowerController controller = mower.GetComponent<LawnMowerController>();
+		controller.lawnMowerWayPoints = new[] { Make("MowerPoint") };
+		controller.lawnMowerWayPoints[0].transform.position = new Vector3(0, 0, 20);
 		mower.SetActive(true);
 		Frame();
 		Enter(mower, pet);
 		Buttons.OnTriggerPress();
 		Run(3);
 		Assert.True(mower.transform.position.z > 1);
-		mower.GetComponent<LawnMowerController>().stopLawnMower();
+		controller.stopLawnMower();
 		Run(8);
-		Assert.False(engine.isPlaying);
+		Assert.False(mower.GetComponent<AudioSource>().isPlaying);
 	}
 
 	[Fact]
