@@ -17,10 +17,10 @@ public class BoyController : Human {
 				SingletonForScripts<ScoreEventManager>.Instance.teaseBoyEvent();
 				Variables.totalTimesDistrubedBoy ++;
 				if(Variables.totalTimesDistrubedBoy >= 2){
-					GameObject girlTease = new GameObject();
-					girlTease.name = "15";
-					Destroy(girlTease, 3f);
-					SingletonForScripts<ChallengeManagerInterface>.Instance.registerForChallenge(girlTease);
+					GameObject challengeObject = new GameObject();
+					challengeObject.name = "15";
+					Destroy(challengeObject, 3f);
+					SingletonForScripts<ChallengeManagerInterface>.Instance.registerForChallenge(challengeObject);
 				}
 			}
 			// The panic sound plays on one contact in four on average (0 to 3 inclusive).

@@ -71,10 +71,10 @@ public class RabbitController : NPCAnimal {
         yield return new WaitForSeconds(1f);
         // A temporary object named "16" is registered for the challenge and destroyed after 3
         // seconds.
-        GameObject chaplle16 = new GameObject();
-        chaplle16.name = "16";
-        Destroy(chaplle16, 3);
-        SingletonForScripts<ChallengeManagerInterface>.Instance.registerForChallenge(chaplle16);
+        GameObject challengeObject = new GameObject();
+        challengeObject.name = "16";
+        Destroy(challengeObject, 3);
+        SingletonForScripts<ChallengeManagerInterface>.Instance.registerForChallenge(challengeObject);
         UserPrefs.hiddenRabbit = false;
         UserPrefs.Save();
 

@@ -28,10 +28,10 @@ public class SeeSawController : MonoBehaviour {
 			}else if(name.Equals ("SwingBlade1") && Variables.totalSeeSawJumpedinOrder == 2){
 				// The challenge system is notified with a short-lived object whose name carries
 				// the id; it is destroyed after 4 seconds.
-				GameObject seeSawJumop = new GameObject();
-				seeSawJumop.name = "20";
-				Destroy(seeSawJumop, 4f);
-				SingletonForScripts<ChallengeManagerInterface>.Instance.registerForChallenge(seeSawJumop);
+				GameObject challengeObject = new GameObject();
+				challengeObject.name = "20";
+				Destroy(challengeObject, 4f);
+				SingletonForScripts<ChallengeManagerInterface>.Instance.registerForChallenge(challengeObject);
 			}else{
 				Variables.totalSeeSawJumpedinOrder = 0;
 			}
