@@ -47,9 +47,8 @@ public class LampLightController : MonoBehaviour
         // Clearing the flag here keeps a second press from switching the light on again until the
         // player re-enters.
         Variables.isLightOn = false;
-        // The light turns off after 15 seconds, using the same method name as the water
-        // controllers.
-        Invoke("StopWaterEffect", 15.0f);
+        // The light turns off after 15 seconds.
+        Invoke("StopLightEffect", 15.0f);
 
         // One light action serves two challenges: step 1 of challenge 4 and step 2 of challenge 7.
         if ((Variables.isChallenge4On && UserPrefs.currentChallenge4 == 1)||(Variables.isChallenge7On && UserPrefs.currentChallenge7 == 2))
@@ -63,7 +62,7 @@ public class LampLightController : MonoBehaviour
         }
     }
 
-    void StopWaterEffect()
+    void StopLightEffect()
     {
 
         if (LightEffect != null)
