@@ -153,18 +153,18 @@ public class Cat2Controller : Player
         if (!isBusy)
         {
             float timer = 6;
-            float headMoveSpeed = 0.2f;
+            float eatDistance = 0.2f;
             isBusy = true;
 
             // Area 1 takes priority; otherwise area 2 is assumed and its flag cleared.
             if (Variables.isEatArea1)
             {
-                StartCoroutine(eatInPosition(GameObject.FindWithTag("EatingArea1").transform.position, timer, headMoveSpeed));
+                StartCoroutine(eatInPosition(GameObject.FindWithTag("EatingArea1").transform.position, timer, eatDistance));
                 Variables.isEatArea1 = false;
             }
             else
             {
-                StartCoroutine(eatInPosition(GameObject.FindWithTag("EatingArea2").transform.position, timer, headMoveSpeed));
+                StartCoroutine(eatInPosition(GameObject.FindWithTag("EatingArea2").transform.position, timer, eatDistance));
                 Variables.isEatArea2 = false;
             }
 

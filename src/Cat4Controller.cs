@@ -156,18 +156,18 @@ public class Cat4Controller : Player
         {
             // This cat eats faster, 4 s against 6 s for the others.
             float timer = 4;
-            float headMoveSpeed = 0.25f;
+            float eatDistance = 0.25f;
             isBusy = true;
 
 			// Area 1 takes priority; otherwise area 2 is assumed and its flag cleared.
 			if (Variables.isEatArea1)
 			{
-				StartCoroutine(eatInPosition(GameObject.FindWithTag("EatingArea1").transform.position, timer, headMoveSpeed));
+				StartCoroutine(eatInPosition(GameObject.FindWithTag("EatingArea1").transform.position, timer, eatDistance));
 				Variables.isEatArea1 = false;
 			}
 			else
 			{
-                StartCoroutine(eatInPosition(GameObject.FindWithTag("EatingArea2").transform.position, timer, headMoveSpeed));
+                StartCoroutine(eatInPosition(GameObject.FindWithTag("EatingArea2").transform.position, timer, eatDistance));
 				Variables.isEatArea2 = false;
 			}
 

@@ -155,7 +155,7 @@ public class Cat5Controller : Player
         if(!isBusy)
         {
             float eatDuration = 4.0f;
-            float scaleIncreaseSpeed = 0.25f;
+            float eatDistance = 0.25f;
 
             isBusy = true;
             
@@ -163,12 +163,12 @@ public class Cat5Controller : Player
             // EatingArea2.
             if (Variables.isEatArea1)
             {
-                StartCoroutine(eatInPosition(GameObject.FindWithTag("EatingArea1").transform.position, eatDuration, scaleIncreaseSpeed));
+                StartCoroutine(eatInPosition(GameObject.FindWithTag("EatingArea1").transform.position, eatDuration, eatDistance));
                 Variables.isEatArea1 = false;
             }
             else
             {
-                StartCoroutine(eatInPosition(GameObject.FindWithTag("EatingArea2").transform.position, eatDuration, scaleIncreaseSpeed));
+                StartCoroutine(eatInPosition(GameObject.FindWithTag("EatingArea2").transform.position, eatDuration, eatDistance));
                 Variables.isEatArea2 = false;
             }
 

@@ -142,21 +142,21 @@ public class Cat7Controller : Player
     {
         if(!isBusy)
         {
-            // The meal is shorter, 3.5 s, and the eat coroutine is given a scale speed of 0.19.
+            // The meal is shorter, 3.5 s, and the cat stops 0.19 from the bowl.
             float eatDuration = 3.5f;
-            float scaleIncreaseSpeed = 0.19f;
+            float eatDistance = 0.19f;
 
             isBusy = true;
             
             // EatingArea1 is used while flagged, and otherwise EatingArea2.
             if (Variables.isEatArea1)
             {
-                StartCoroutine(eatInPosition(GameObject.FindWithTag("EatingArea1").transform.position, eatDuration, scaleIncreaseSpeed));
+                StartCoroutine(eatInPosition(GameObject.FindWithTag("EatingArea1").transform.position, eatDuration, eatDistance));
                 Variables.isEatArea1 = false;
             }
             else
             {
-                StartCoroutine(eatInPosition(GameObject.FindWithTag("EatingArea2").transform.position, eatDuration, scaleIncreaseSpeed));
+                StartCoroutine(eatInPosition(GameObject.FindWithTag("EatingArea2").transform.position, eatDuration, eatDistance));
                 Variables.isEatArea2 = false;
             }
 

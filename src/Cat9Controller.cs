@@ -109,18 +109,18 @@ public class Cat9Controller : Player
 		if (!isBusy) 
 		{
 			float eatTime = 3.5f;
-			float eatFloat = 0.19f;
+			float eatDistance = 0.19f;
 			isBusy = true;
 			// Area 1 wins when both eating flags are set; only the flag for the area actually used
 			// is cleared.
 			if (Variables.isEatArea1) 
 			{
-				StartCoroutine(eatInPosition(GameObject.FindWithTag("EatingArea1").transform.position,eatTime,eatFloat));
+				StartCoroutine(eatInPosition(GameObject.FindWithTag("EatingArea1").transform.position,eatTime,eatDistance));
 				Variables.isEatArea1 = false;
 			}
 			else 
 			{
-				StartCoroutine(eatInPosition(GameObject.FindWithTag("EatingArea2").transform.position,eatTime,eatFloat));
+				StartCoroutine(eatInPosition(GameObject.FindWithTag("EatingArea2").transform.position,eatTime,eatDistance));
 				Variables.isEatArea2 = false;
 			}
 			Invoke ("setFree",eatTime);
