@@ -14,7 +14,7 @@ public class BallController: MonoBehaviour {
         // Impacts slower than 0.2 are ignored, so a ball settling or resting does not score.
         if (ballRigidBody.velocity.magnitude > 0.2f) {
             SingletonForScripts<ScoreEventManager>.Instance.ballHitEvent();
-            SingeltonBase<SoundManager>.Instance.playNonLivingSound(0);
+            SingeltonBase<SoundManager>.Instance.playNonLivingSound((int)NonLivingSoundEffects.BALL);
 
             if (UserPrefs.currentChallenge6 == 0 && Variables.isChallenge6On) {
                 checkBalls();

@@ -13,7 +13,7 @@ public class BookController: MonoBehaviour {
         if (!isFallen && obj.gameObject.CompareTag("Floor")) {
             isFallen = true;
             SingletonForScripts<ScoreEventManager>.Instance.bookDropEvent();
-            SingeltonBase<SoundManager>.Instance.playNonLivingSound(2);
+            SingeltonBase<SoundManager>.Instance.playNonLivingSound((int)NonLivingSoundEffects.BOOK);
             if (Variables.isChallenge2On && UserPrefs.currentChallenge2 == 2) {
                 checkBooks();
             }

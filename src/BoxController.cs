@@ -26,7 +26,7 @@ public class BoxController : MonoBehaviour {
 
     void OnCollisionEnter(Collision obj) {
         if (shouldCollide && obj.gameObject.CompareTag("Floor")) {
-            SingeltonBase<SoundManager>.Instance.playNonLivingSound(1);
+            SingeltonBase<SoundManager>.Instance.playNonLivingSound((int)NonLivingSoundEffects.BOX);
         }
     }
     

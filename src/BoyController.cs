@@ -25,7 +25,7 @@ public class BoyController : Human {
 			}
 			// The panic sound plays on one contact in four on average (0 to 3 inclusive).
 			if (Random.Range (0, 4) == 0) {
-				SingeltonBase<SoundManager>.Instance.playHumanSound (1);
+				SingeltonBase<SoundManager>.Instance.playHumanSound ((int)HumanSoundEffects.BOY);
 			}
 			// The boy returns to sitting 2 seconds after every panic.
 			Invoke ("sitAnimation", 2f);

@@ -63,7 +63,7 @@ public class CatRotateScript : MonoBehaviour {
 				GameObject gO=hitInfo.collider.gameObject;
 				// Any collider tagged Player triggers the sound, not only this object.
 				if (gO.CompareTag("Player")) {
-					SingeltonBase<SoundManager>.Instance.playCatSound(0);
+					SingeltonBase<SoundManager>.Instance.playCatSound((int)CatSoundEffects.MEOW);
 				}
 			}
 		}

@@ -50,7 +50,7 @@ public class ChallengeAreasController : MonoBehaviour {
         // The panel check stops a second quest panel from opening while one exists.
         if (obj.CompareTag("Player") && !Variables.isChallengeOn && GameObject.FindWithTag("QuestPickPanel") == null && !Variables.isChallengeOn) {
             Variables.areaID = areaID;
-            SingeltonBase<SoundManager>.Instance.playOtherSound(0);
+            SingeltonBase<SoundManager>.Instance.playOtherSound((int)OtherSoundEffects.CHALLENGEAREA);
             Instantiate(Resources.Load(questPickPanel));
         }
     }

@@ -33,7 +33,7 @@ public class CoinLevel1 : Coin
 			GameObject.FindWithTag("lbl_CoinsHUD").GetComponent <Text> ().text = UserPrefs.totalCoins.ToString();
 			SingeltonBase<GAManager>.Instance.LogResourceEvent (false, "COINS",currencyValue,"CoinCollectible","CoinLevel1");
 			Variables.bronzeCoinsCollected++;
-			SingeltonBase<SoundManager>.Instance.playCollectibleSound (0);
+			SingeltonBase<SoundManager>.Instance.playCollectibleSound ((int)CollectibleSoundEffects.COIN1);
 			// After 5 bronze pickups, the most one spawn shows, the manager is told to respawn bronze
 			// coins. Any reset of the counter happens in that manager.
 			if (Variables.bronzeCoinsCollected >= 5)

@@ -31,7 +31,7 @@ public class CoinLevel2 : Coin
 			GameObject.FindWithTag("lbl_CoinsHUD").GetComponent <Text> ().text = UserPrefs.totalCoins.ToString();
 			Variables.goldCoinsCollected++;
 			SingeltonBase<GAManager>.Instance.LogResourceEvent (false, "COINS",currencyValue,"CoinCollectible","CoinLevel2");
-			SingeltonBase<SoundManager>.Instance.playCollectibleSound (1);
+			SingeltonBase<SoundManager>.Instance.playCollectibleSound ((int)CollectibleSoundEffects.COIN2);
 			// Gold coins respawn after 3 pickups, the most one spawn shows.
 			if (Variables.goldCoinsCollected >= 3)
 				GameObject.FindWithTag ("Manager").GetComponent<CollectibleSpawnManager> ().spawnGoldCoins ();

@@ -32,7 +32,7 @@ public class CoinLevel3 : Coin
 			UserPrefs.Save ();
 			GameObject.FindWithTag("lbl_CoinsHUD").GetComponent <Text> ().text = UserPrefs.totalCoins.ToString();
 			Variables.platinumCoinsCollected++;
-			SingeltonBase<SoundManager>.Instance.playCollectibleSound (2);
+			SingeltonBase<SoundManager>.Instance.playCollectibleSound ((int)CollectibleSoundEffects.COIN3);
 			SingeltonBase<GAManager>.Instance.LogResourceEvent (false, "COINS",currencyValue,"CoinCollectible","CoinLevel3");
 			// Platinum coins respawn after 2 pickups, the most one spawn shows, the fewest of any
 			// coin.

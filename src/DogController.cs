@@ -214,7 +214,7 @@ public class DogController : NPCAnimal {
                 }
                 else if (GameObject.FindWithTag("QuestPickPanel") == null && !Variables.isChallengeOn && UserPrefs.currentEpisode == 1) {
 					Variables.areaID = dogAreaID;
-					SingeltonBase<SoundManager>.Instance.playOtherSound(0);
+					SingeltonBase<SoundManager>.Instance.playOtherSound((int)OtherSoundEffects.CHALLENGEAREA);
                     Instantiate(Resources.Load(questPickPanel));
                 }
             }

@@ -111,7 +111,7 @@ public class EventHandler : MonoBehaviour
 		void LoadQuestComplete ()
 		{
 				manager.GetComponent<ArrowController>().HideArrow();
-				SingeltonBase<SoundManager>.Instance.playOtherSound(0);
+				SingeltonBase<SoundManager>.Instance.playOtherSound((int)OtherSoundEffects.CHALLENGEAREA);
 				GameObject gameObj = (GameObject)Instantiate (Resources.Load ("uGUIMenus/QuestComplete"));
 				Transform trans = gameObj.transform.GetChild (0);
 				

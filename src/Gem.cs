@@ -39,7 +39,7 @@ public class Gem : Collectible
 			UserPrefs.Save ();
 			Variables.gemsCollected++;
 			GameObject.FindWithTag("lbl_GemsHUD").GetComponent <Text> ().text = UserPrefs.totalGems.ToString();
-			SingeltonBase<SoundManager>.Instance.playCollectibleSound (3);
+			SingeltonBase<SoundManager>.Instance.playCollectibleSound ((int)CollectibleSoundEffects.GEM);
 			SingeltonBase<GAManager>.Instance.LogResourceEvent (false, "GEMS",currencyValue,"GemsCollectible","GEMS");
 			// Gems respawn after 3 pickups.
 			if (Variables.gemsCollected >= 3)

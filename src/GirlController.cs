@@ -26,7 +26,7 @@ public class GirlController : Human {
 				isDisturbed = true;
 				excitedAnimation();
 				SingletonForScripts<ScoreEventManager>.Instance.interruptDanceEvent();
-				SingeltonBase<SoundManager>.Instance.playHumanSound(2);
+				SingeltonBase<SoundManager>.Instance.playHumanSound((int)HumanSoundEffects.GIRL);
 
 
 				// She leaves the room only when waypoints are assigned.

@@ -25,7 +25,7 @@ public class GlassController : MonoBehaviour {
                 if( obj.relativeVelocity.magnitude >= requiredForce ) {
                     // Fires on every qualifying hit; nothing stops a second break from scoring
                     // again.
-                    SingeltonBase<SoundManager>.Instance.playBreakableSound( 1 );
+                    SingeltonBase<SoundManager>.Instance.playBreakableSound( (int)BreakableSoundEffects.GLASS );
                     SingletonForScripts<ScoreEventManager>.Instance.breakGlassEvent();
                 }
             }

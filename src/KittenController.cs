@@ -63,7 +63,7 @@ public class KittenController : NPCAnimal {
 
             if(GameObject.FindWithTag("QuestPickPanel") == null && !Variables.isChallengeOn) {
                 Variables.areaID = kittenAreaID;
-				SingeltonBase<SoundManager>.Instance.playOtherSound(0);
+				SingeltonBase<SoundManager>.Instance.playOtherSound((int)OtherSoundEffects.CHALLENGEAREA);
                 Instantiate(Resources.Load(questPickPanel));
             }
 		}

@@ -27,7 +27,7 @@ public class ManController : Human {
             panicAnimation();
             SingletonForScripts<ScoreEventManager>.Instance.getCatAwayEvent();
             if (Random.Range(0, 4) == 0) {
-                SoundManager.Instance.playHumanSound(0);
+                SoundManager.Instance.playHumanSound((int)HumanSoundEffects.MAN);
             }
             Invoke("sitAnimation", 2.0f);
         }

@@ -6,7 +6,7 @@ public class PlasticBlockController : MonoBehaviour {
         if (obj.gameObject.CompareTag("Floor"))
         {
             // Plays a sound on every floor contact, including bounces.
-            SingeltonBase<SoundManager>.Instance.playNonLivingSound(3);
+            SingeltonBase<SoundManager>.Instance.playNonLivingSound((int)NonLivingSoundEffects.BLOCK);
         }
     }
 }

@@ -23,7 +23,7 @@ public class PlateController : MonoBehaviour {
             if (obj.gameObject.CompareTag("Floor") || obj.gameObject.CompareTag("Wall"))
             {
                 SingletonForScripts<ScoreEventManager>.Instance.plateDropEvent();
-                SingeltonBase<SoundManager>.Instance.playNonLivingSound(4);
+                SingeltonBase<SoundManager>.Instance.playNonLivingSound((int)NonLivingSoundEffects.PLATE);
             }
         }
     }

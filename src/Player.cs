@@ -163,7 +163,7 @@ public class Player : Animal
         idleAnimation();
         yield return new WaitForSeconds(0.3f);
 		drinkAnimation();
-		SingeltonBase<SoundManager>.Instance.playCatSound(1);
+		SingeltonBase<SoundManager>.Instance.playCatSound((int)CatSoundEffects.EAT);
         yield return new WaitForSeconds(eatTime - 2f);
 		idleAnimation();
 
@@ -175,7 +175,7 @@ public class Player : Animal
 	public void meow() {
 		// About a 1-in-15 chance per call, because Random.Range with int arguments excludes the
 		// upper bound.
-		if (Random.Range(0, 15) == 0) SingeltonBase<SoundManager>.Instance.playCatSound(0);
+		if (Random.Range(0, 15) == 0) SingeltonBase<SoundManager>.Instance.playCatSound((int)CatSoundEffects.MEOW);
 	}
 
     /// <summary>

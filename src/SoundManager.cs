@@ -137,12 +137,12 @@ public class SoundManager: SingeltonBase<SoundManager>
 		}
 	}
 
-	public  void playCollectibleSound(int soundEffecID){
+	public  void playCollectibleSound(int soundEffectID){
 
 		if (!UserPrefs.isSound)
 						return;
 
-		switch (soundEffecID) {
+		switch (soundEffectID) {
 			
 		case (int)CollectibleSoundEffects.COIN1:
 			gamePlayEffectsSource.PlayOneShot(coin1);

@@ -28,7 +28,7 @@ public class VaseController : MonoBehaviour
             {
                 if (obj.relativeVelocity.magnitude >= requiredForce)
                 {
-                    SingeltonBase<SoundManager>.Instance.playBreakableSound(0);
+                    SingeltonBase<SoundManager>.Instance.playBreakableSound((int)BreakableSoundEffects.VASE);
                     SingletonForScripts<ScoreEventManager>.Instance.vaseBreakEvent();
 
                     // Challenge 3 step 2 takes precedence; it counts up to 4 breaks and registers
