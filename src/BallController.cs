@@ -18,7 +18,7 @@ public class BallController: MonoBehaviour {
 
             if (UserPrefs.currentChallenge6 == 0 && Variables.isChallenge6On) {
                 checkBalls();
-            } else if (UserPrefs.currentChallenge5 == 1 && Variables.isChallenge5On && Variables.hintActive) {
+            } else if (UserPrefs.currentChallenge5 == ((int)Challenges.FETCH) && Variables.isChallenge5On && Variables.hintActive) {
 				GameObject.FindWithTag("Manager").GetComponent<ArrowController>().UpdateArrowTarget();
             }
         }

@@ -151,7 +151,7 @@ public class EventHandler : MonoBehaviour
 				if (challengeTimer <= 0) {
 						snapshotTaken = false;
 						CancelInvoke ();
-						if(Variables.isChallenge5On && UserPrefs.currentChallenge5 == 0){
+						if(Variables.isChallenge5On && UserPrefs.currentChallenge5 == ((int)Challenges.MEAT)){
 							SingletonForScripts<ObjectsResetManager>.Instance.replaceMeat();
 						}
 						SingletonForScripts<ChallengeManager>.Instance.showChallenges();

@@ -45,7 +45,7 @@ public class MeatController : MonoBehaviour {
 
             // Picking up happens once per session: isMeatPicked stays true, and only step 0 of
             // challenge 5 allows it.
-            if( UserPrefs.currentChallenge5 == 0 && Variables.isChallenge5On && !Variables.isMeatPicked ) {
+            if( UserPrefs.currentChallenge5 == ((int)Challenges.MEAT) && Variables.isChallenge5On && !Variables.isMeatPicked ) {
                 if (Variables.hintActive) GameObject.FindWithTag("Manager").GetComponent<ArrowController>().UpdateArrowTarget();
                 Variables.isMeatPicked = true;
                 // Reparenting to the mouth bone makes the meat follow the head; its position and

@@ -55,7 +55,7 @@ public class RaceManager : MonoBehaviour {
 			SingletonForScripts<ChallengeManager>.Instance.showChallenges();
 			Variables.questSuccessful = false;
 			
-			if (Variables.isChallenge5On && UserPrefs.currentChallenge5 == 0) {
+			if (Variables.isChallenge5On && UserPrefs.currentChallenge5 == ((int)Challenges.MEAT)) {
 				SingletonForScripts<ObjectsResetManager>.Instance.replaceMeat();
 			}
 
