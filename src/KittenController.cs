@@ -54,10 +54,10 @@ public class KittenController : NPCAnimal {
 	private void OnTriggerEnter(Collider obj) {
 		if(obj.CompareTag("Player")) {
             Variables.isKittenArea = true;
-			Vector3 kittenTemp = obj.transform.position;
+			Vector3 lookTarget = obj.transform.position;
 			// Faces the player, keeping the kitten's own height.
-			kittenTemp.Set(kittenTemp.x, animalTransform.position.y, kittenTemp.z);
-			animalTransform.LookAt(kittenTemp);
+			lookTarget.Set(lookTarget.x, animalTransform.position.y, lookTarget.z);
+			animalTransform.LookAt(lookTarget);
             // Meows on about 1 in 5 entries.
             if (Random.Range(0, 5) == 0 && UserPrefs.isSound) GetComponent<AudioSource>().Play();
 

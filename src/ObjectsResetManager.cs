@@ -58,13 +58,13 @@ public class ObjectsResetManager : SingletonForScripts<ObjectsResetManager>  {
 	/// after 4 seconds.
 	/// </summary>
 	void saveObjectsSettings(){
-		saveChuck1();
+		saveChunk1();
 		// Invoke looks methods up by name, so these strings must match the method names exactly.
 		Invoke("saveChunk2",2f);
-		Invoke("saveChuck3",4f);
+		Invoke("saveChunk3",4f);
 	}
 
-	void saveChuck1(){
+	void saveChunk1(){
 		for (int i = 0; i < bookStack1.Length; i++) {
 			bookStack1Copy[i] = bookStack1[i];
 		}
@@ -92,7 +92,7 @@ public class ObjectsResetManager : SingletonForScripts<ObjectsResetManager>  {
 
 	}
 
-	void saveChuck3(){
+	void saveChunk3(){
 		for (int i = 0; i < meat.Length; i++) {
 			meatCopy[i] = meat[i];
 		}

@@ -69,12 +69,12 @@ public class RaceManager : MonoBehaviour {
 			
 			GameObject.FindWithTag("bg_Time").GetComponent<CanvasGroup>().alpha = 0;
 			
-			string description = string.Empty;
+			string area = string.Empty;
 			
 			if(Variables.currentChallengeArea == 0 || Variables.currentChallengeArea == 1 || Variables.currentChallengeArea == 2 || Variables.currentChallengeArea == 5) {
-				description = "Indoor";
+				area = "Indoor";
 			} else {
-				description = "Outdoor";
+				area = "Outdoor";
 			}
 			// Counts timeouts for this component's lifetime. An ad shows on every second timeout:
 			// 2nd, 4th, and so on.

@@ -41,8 +41,8 @@ public class ThunderRotation : MonoBehaviour {
 	/// true plays thunder at once and then every 4 s. false stops the thunder; the lightning keeps
 	/// following LightningPos.
 	/// </summary>
-	public void setIsThunderActive(bool dec) {
-		isThunderActive = dec;
+	public void setIsThunderActive(bool active) {
+		isThunderActive = active;
 		if (isThunderActive == true) {
 			InvokeRepeating("playThunderSound",0.0f,4.0f);
 			isInvoking = true;
