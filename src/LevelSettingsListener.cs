@@ -177,11 +177,8 @@ public class LevelSettingsListener : MonoBehaviour {
 			//updating the player setting
 			UserPrefs.isSound = false;
 			
-			//switching the sound sprite from on to off
-            Sprite temp = references.GetSprite("sound-off");
-            
             //switching the sprite from on to off
-			btnSound.GetComponent<UnityEngine.UI.Image>().sprite = temp;
+			btnSound.GetComponent<UnityEngine.UI.Image>().sprite = references.GetSprite("sound-off");
 
             //mute all the sounds
             SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.MUTESOUND);
@@ -192,11 +189,8 @@ public class LevelSettingsListener : MonoBehaviour {
 			//updating the player settings
 			UserPrefs.isSound = true;
 			
-			//switching the sprite from off to on
-            Sprite temp = references.GetSprite("sound-on");
-
             //switching the sprite from off to on
-            btnSound.GetComponent<UnityEngine.UI.Image>().sprite =temp;
+            btnSound.GetComponent<UnityEngine.UI.Image>().sprite = references.GetSprite("sound-on");
 			
 			//unmuting all the sounds
             SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.UNMUTESOUND);

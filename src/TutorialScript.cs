@@ -116,12 +116,10 @@ public class TutorialScript : MonoBehaviour {
 	
 	void SetTutorial(int tutLevel)
 	{
-		int level = tutLevel;
 	}
 	void SetCG()
 	{
-		int level = currTutLevel;
-		animateCG = level < levels.Length ? gameObject.transform.parent.FindChild(levels[level]).GetComponent<CanvasGroup>() : null;
+		animateCG = currTutLevel < levels.Length ? gameObject.transform.parent.FindChild(levels[currTutLevel]).GetComponent<CanvasGroup>() : null;
 	}
 	
 	/// <summary>
