@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Pauses the quest timer. Game time runs on, so the challenge countdown, which runs while the
-/// game is paused, keeps going.
+/// Pauses the quest timer. Game time runs on and the countdown keeps ticking, but it holds its
+/// count while the game is paused.
 /// </summary>
 public class PauseResume : MonoBehaviour {
 

@@ -25,7 +25,7 @@ public class QuestPanelCalloutController : MonoBehaviour {
 		CanvasGroup btn_Yes = container.FindChild("btn_Yes").gameObject.GetComponent<CanvasGroup>();
 		
 		
-		// False means the race timer ran out. The panel shows failure text, hides both buttons and
+		// False means the quest timer ran out. The panel shows failure text, hides both buttons and
 		// destroys itself after 5 s. The flag goes back to true so the next panel offers a start.
 		if(!Variables.questSuccessful) {
 			Variables.questSuccessful = true;
