@@ -47,42 +47,42 @@ public class CameraCollisionController : MonoBehaviour
 		{
 			ignoreList.Add(GO);
 		}
-		GameObject[] FX = GameObject.FindGameObjectsWithTag("Bottle");
-		GameObject[] FX2 = GameObject.FindGameObjectsWithTag("Plate");
-		GameObject[] FX3 = GameObject.FindGameObjectsWithTag("Glass");
-		GameObject[] FX4 = GameObject.FindGameObjectsWithTag("WineBottle");
-		GameObject[] FX5 = GameObject.FindGameObjectsWithTag("Bowl");
-		if(FX != null && FX.Length > 0)
+		GameObject[] bottles = GameObject.FindGameObjectsWithTag("Bottle");
+		GameObject[] plates = GameObject.FindGameObjectsWithTag("Plate");
+		GameObject[] glasses = GameObject.FindGameObjectsWithTag("Glass");
+		GameObject[] wineBottles = GameObject.FindGameObjectsWithTag("WineBottle");
+		GameObject[] bowls = GameObject.FindGameObjectsWithTag("Bowl");
+		if(bottles != null && bottles.Length > 0)
 		{
-			foreach (GameObject item in FX)
+			foreach (GameObject item in bottles)
 			{
 				ignoreList.Add(item);
 			}
 		}
-		if(FX2 != null && FX2.Length > 0)
+		if(plates != null && plates.Length > 0)
 		{
-			foreach (GameObject item in FX2)
+			foreach (GameObject item in plates)
 			{
 				ignoreList.Add(item);
 			}
 		}
-		if(FX3 != null && FX3.Length > 0)
+		if(glasses != null && glasses.Length > 0)
 		{
-			foreach (GameObject item in FX3)
+			foreach (GameObject item in glasses)
 			{
 				ignoreList.Add(item);
 			}
 		}
-		if(FX4 != null && FX4.Length > 0)
+		if(wineBottles != null && wineBottles.Length > 0)
 		{
-			foreach (GameObject item in FX4)
+			foreach (GameObject item in wineBottles)
 			{
 				ignoreList.Add(item);
 			}
 		}
-		if(FX5 != null && FX5.Length > 0)
+		if(bowls != null && bowls.Length > 0)
 		{
-			foreach (GameObject item in FX5)
+			foreach (GameObject item in bowls)
 			{
 				ignoreList.Add(item);
 			}
